@@ -1041,7 +1041,7 @@ namespace dbCompare
         // always checked and reported together.
         try
         {
-          if (DaldaTra.Database.clsDb.DatabaseType(LeftConnection) == DaldaTra.Database.DatabaseTypeEnum.Snowflake)
+          if (DaldaTra.Database.clsDb.DatabaseType(LeftConnection) == DaldaTra.Database.DatabaseTypeEnum.e_snowflake)
           {
             // Snowflake goes through a connection held by the form for that side, so it is not
             // opened or disposed here.
@@ -1083,7 +1083,7 @@ namespace dbCompare
       {
         try
         {
-          if (DaldaTra.Database.clsDb.DatabaseType(RightConnection) == DaldaTra.Database.DatabaseTypeEnum.Snowflake)
+          if (DaldaTra.Database.clsDb.DatabaseType(RightConnection) == DaldaTra.Database.DatabaseTypeEnum.e_snowflake)
           {
             IDbCommand ldbc = AppMain.AppForm.usrGetSnowflakeConnection(LeftRightSideEnum.RightSide, this.RightConnection).CreateCommand();
             ldbc.CommandText = this.RightSQLNoComments;

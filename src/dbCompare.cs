@@ -523,6 +523,44 @@ private System.Windows.Forms.ListViewItem _initialSelectedItem;
         Provisional,
         Review
     }
+
+    /// <summary>
+    /// The kinds of file whose recent list frmRecentFileList shows.
+    /// </summary>
+    public enum RecentFileTypeEnum
+    {
+        DcmpFile
+    }
+
+    /// <summary>
+    /// What the recent-file dialog was closed with: its Open or New button, or a picked file.
+    /// </summary>
+    public enum RecentFileDialogResult
+    {
+        Open,
+        New,
+        SelectedFile
+    }
+
+    /// <summary>
+    /// Positions of the columns of clsDataCompareSetColumns.ColumnTable, as the validation grid
+    /// addresses them; they follow its COL_* constants.
+    /// </summary>
+    public enum ColumnListFieldEnum
+    {
+        StatusCode = clsDataCompareSetColumns.COL_SELECTED,
+        ErrorMsg = clsDataCompareSetColumns.COL_IMAGE,
+        GenericId = clsDataCompareSetColumns.COL_TYPE,
+        Ordinal = clsDataCompareSetColumns.COL_NUMBER,
+        ColumnUsage = clsDataCompareSetColumns.COL_CATEGORY,
+        LeftFieldName = clsDataCompareSetColumns.COL_LEFT_NAME,
+        LeftFieldType = clsDataCompareSetColumns.COL_LEFT_TYPE,
+        RightFieldType = clsDataCompareSetColumns.COL_RIGHT_TYPE,
+        RightFieldName = clsDataCompareSetColumns.COL_RIGHT_NAME,
+        RemarkMsg = clsDataCompareSetColumns.COL_ERROR,
+        ColumnKey = clsDataCompareSetColumns.COL_DIFFERENCE_COUNT,
+        LeftGenericTypeId = clsDataCompareSetColumns.COL_APPROX_MATCH_COUNT
+    }
 #endregion
 
 	#endregion

@@ -486,7 +486,7 @@ namespace dbCompare
                 Application.DoEvents();
 
                 this.txeSqlLeft.usrDatabase = new clsDatabase(this.txeConnectionLeft.Text);
-                if (clsDb.DatabaseType(this.txeConnectionLeft.Text) == DatabaseTypeEnum.Snowflake)
+                if (clsDb.DatabaseType(this.txeConnectionLeft.Text) == DatabaseTypeEnum.e_snowflake)
                 {
                     // A Snowflake connection comes from the main form's per-side registry, filled
                     // by usrSetConnectionString, instead of being opened from the string.
@@ -519,7 +519,7 @@ namespace dbCompare
                 Application.DoEvents();
 
                 this.txeSqlRight.usrDatabase = new clsDatabase(this.txeConnectionRight.Text);
-                if (clsDb.DatabaseType(this.txeConnectionRight.Text) == DatabaseTypeEnum.Snowflake)
+                if (clsDb.DatabaseType(this.txeConnectionRight.Text) == DatabaseTypeEnum.e_snowflake)
                 {
                     this.txeSqlRight.usrDatabase.SnowflakeOdbcConnection = AppMain.AppForm.usrGetSnowflakeConnection(LeftRightSideEnum.RightSide, this.txeConnectionRight.Text);
                 }

@@ -198,19 +198,19 @@ namespace dbCompare
                     if (set.RunStatus != "Succeeded")
                     {
                         switch (set.RunPassFail) {
-                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Fail:
+                            case ResultRunPassFailEnum.Fail:
                                 // These numbered image indexes must match the order of the images
                                 // in imgSets. Inserting or reordering images there changes what
                                 // every result row shows.
                                 result_image = this.imgSets.Images[15];
                                 break;
-                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Pass:
+                            case ResultRunPassFailEnum.Pass:
                                 result_image = this.imgSets.Images[10];
                                 break;
-                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Provisional:
+                            case ResultRunPassFailEnum.Provisional:
                                 result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_PROVISIONAL];
                                 break;
-                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Review:
+                            case ResultRunPassFailEnum.Review:
                                 result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_REVIEW];
                                 break;
                             default:
@@ -232,16 +232,16 @@ namespace dbCompare
                         {
                             switch (set.RunPassFail)
                             {
-                                case DaldaTra.DataCompare.ResultRunPassFailEnum.Fail:
+                                case ResultRunPassFailEnum.Fail:
                                     result_image = this.imgSets.Images[4];
                                     break;
-                                case DaldaTra.DataCompare.ResultRunPassFailEnum.Pass:
+                                case ResultRunPassFailEnum.Pass:
                                     result_image = this.imgSets.Images[9];
                                     break;
-                                case DaldaTra.DataCompare.ResultRunPassFailEnum.Provisional:
+                                case ResultRunPassFailEnum.Provisional:
                                     result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN_PROVISIONAL];
                                     break;
-                                case DaldaTra.DataCompare.ResultRunPassFailEnum.Review:
+                                case ResultRunPassFailEnum.Review:
                                     result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN_REVIEW];
                                     break;
                                 default:
@@ -255,16 +255,16 @@ namespace dbCompare
                             {
                                 switch (set.RunPassFail)
                                 {
-                                    case DaldaTra.DataCompare.ResultRunPassFailEnum.Fail:
+                                    case ResultRunPassFailEnum.Fail:
                                         result_image = this.imgSets.Images[11];
                                         break;
-                                    case DaldaTra.DataCompare.ResultRunPassFailEnum.Pass:
+                                    case ResultRunPassFailEnum.Pass:
                                         result_image = this.imgSets.Images[6];
                                         break;
-                                    case DaldaTra.DataCompare.ResultRunPassFailEnum.Provisional:
+                                    case ResultRunPassFailEnum.Provisional:
                                         result_image = this.imgSets.Images[16];
                                         break;
-                                    case DaldaTra.DataCompare.ResultRunPassFailEnum.Review:
+                                    case ResultRunPassFailEnum.Review:
                                         result_image = this.imgSets.Images[_ICO_SET_MATCH_REVIEW];
                                         break;
                                     default:
@@ -278,16 +278,16 @@ namespace dbCompare
                                 {
                                     switch (set.RunPassFail)
                                     {
-                                        case DaldaTra.DataCompare.ResultRunPassFailEnum.Fail:
+                                        case ResultRunPassFailEnum.Fail:
                                             result_image = this.imgSets.Images[2];
                                             break;
-                                        case DaldaTra.DataCompare.ResultRunPassFailEnum.Pass:
+                                        case ResultRunPassFailEnum.Pass:
                                             result_image = this.imgSets.Images[7];
                                             break;
-                                        case DaldaTra.DataCompare.ResultRunPassFailEnum.Provisional:
+                                        case ResultRunPassFailEnum.Provisional:
                                             result_image = this.imgSets.Images[17];
                                             break;
-                                        case DaldaTra.DataCompare.ResultRunPassFailEnum.Review:
+                                        case ResultRunPassFailEnum.Review:
                                             result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_REVIEW];
                                             break;
                                         default:
@@ -304,16 +304,16 @@ namespace dbCompare
                                     {
                                         switch (set.RunPassFail)
                                         {
-                                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Fail:
+                                            case ResultRunPassFailEnum.Fail:
                                                 result_image = this.imgSets.Images[3];
                                                 break;
-                                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Pass:
+                                            case ResultRunPassFailEnum.Pass:
                                                 result_image = this.imgSets.Images[8];
                                                 break;
-                                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Provisional:
+                                            case ResultRunPassFailEnum.Provisional:
                                                 result_image = this.imgSets.Images[18];
                                                 break;
-                                            case DaldaTra.DataCompare.ResultRunPassFailEnum.Review:
+                                            case ResultRunPassFailEnum.Review:
                                                 result_image = this.imgSets.Images[_ICO_SET_ORPHAN_REVIEW];
                                                 break;
                                             default:
@@ -419,7 +419,7 @@ namespace dbCompare
             }
 
             DialogResult dr;
-            using (DaldaTra.DataCompare.frmEditCompareSet fes = new DaldaTra.DataCompare.frmEditCompareSet(AppMain.CurrentComparisonFile.ExistingSetGroupNames))
+            using (frmEditCompareSet fes = new frmEditCompareSet(AppMain.CurrentComparisonFile.ExistingSetGroupNames))
             {
                 fes.Width = DaldaTra.Common.clsAppSettings.dbCompare_frmEditCompareSet_Width;
                 fes.Height = DaldaTra.Common.clsAppSettings.dbCompare_frmEditCompareSet_Height;

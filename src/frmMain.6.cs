@@ -12,8 +12,6 @@ namespace dbCompare
 {
 	public partial class frmMain : System.Windows.Forms.Form 
 	{
-        private enum ResultsShowEnum { ResultsShowAll, ResultsShowDifferencesAndOrphans, ResultsShowDifferences, ResultsShowOrphans, ResultsShowLeftOrphans, ResultsShowRightOrphans, ResultsShowMatches, ResultsShowApproxMatches };
-
         private void Handle_dgvCompareDetailLeftRight_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             if (_resultDetailIsLoading) { return; }
@@ -31,19 +29,19 @@ namespace dbCompare
 			// decides the precedence.
 			if (dgv[1, e.RowIndex].Value.Equals("o")) 
 			{ 
-				if (columnType == ColumnTypeEnum.Keys) { e.CellStyle = _dgvcsOrphanKey; return; }
+				if (columnType == ColumnTypeEnum.Key) { e.CellStyle = _dgvcsOrphanKey; return; }
 				e.CellStyle = _dgvcsOrphanData; return;
 			} 
 
 			if (dgv[1, e.RowIndex].Value.Equals("=") || dgv[1, e.RowIndex].Value.Equals("~")) 
 			{ 
-                if (columnType == ColumnTypeEnum.Keys) { e.CellStyle = _dgvcsMatchKey; return; }
+                if (columnType == ColumnTypeEnum.Key) { e.CellStyle = _dgvcsMatchKey; return; }
 				e.CellStyle = _dgvcsMatchData; return;
 			} 
 
 			if (dgv[1, e.RowIndex].Value.Equals("x"))
 			{ 
-				if (columnType == ColumnTypeEnum.Keys) { e.CellStyle = _dgvcsDifferenceKey; return; }
+				if (columnType == ColumnTypeEnum.Key) { e.CellStyle = _dgvcsDifferenceKey; return; }
 				// In an "x" row, only the cells whose values differ get the difference style.
 				// Equal cells in that row fall through and keep the default style. The compare is
 				// by Equals on the raw values, or by their string forms when IsCompareAsString is

@@ -324,8 +324,6 @@ namespace dbCompare
         private ToolStripSeparator toolStripSeparator16;
 
         //Snowflake
-        public Dictionary<string, OdbcConnection> usrSnowflakeConnections;
-
         /// <summary>
         /// Returns the cached ODBC connection for this side and connection string, creating it on
         /// first use. If it is not open, the user is asked to open it through frmConnectionOpen.
