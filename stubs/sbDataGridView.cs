@@ -11,12 +11,31 @@ namespace DaldaTra.Controls.sbDataGridView
         public new DataTable DataSource
         {
             get { return base.DataSource as DataTable; }
-            set { base.DataSource = value; }
+            set
+            {
+                // The columns are made here rather than generated, since Mono generates none for
+                // a byte[] column; that one becomes an unbound image column, to take images.
+                this.AutoGenerateColumns = false;
+                this.Columns.Clear();
+                base.DataSource = value;
+                if (value == null) return;
+                foreach (DataColumn column in value.Columns)
+                {
+                    DataGridViewColumn gridColumn;
+                    if (column.DataType == typeof(byte[])) gridColumn = new DataGridViewImageColumn { ValueType = typeof(System.Drawing.Image) };
+                    else if (column.DataType == typeof(bool)) gridColumn = new DataGridViewCheckBoxColumn { DataPropertyName = column.ColumnName, ValueType = typeof(bool) };
+                    else gridColumn = new DataGridViewTextBoxColumn { DataPropertyName = column.ColumnName, ValueType = column.DataType };
+                    gridColumn.Name = column.ColumnName;
+                    gridColumn.HeaderText = column.ColumnName;
+                    this.Columns.Add(gridColumn);
+                }
+            }
         }
 
-        /// <summary>The look every grid of the program starts with: read-only rows, no new-row line.</summary>
+        /// <summary>The look every grid of the program starts with: filling its parent, read-only rows, no new-row line.</summary>
         public void usrInitialize_1()
         {
+            this.Dock = DockStyle.Fill;
             this.AllowUserToAddRows = false;
             this.AllowUserToDeleteRows = false;
             this.AllowUserToResizeRows = false;

@@ -45,7 +45,7 @@ namespace dbCompare.Tests
             foreach (MethodInfo candidate in target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public))
                 if (candidate.Name == method && candidate.GetParameters().Length == args.Length) info = candidate;
             try { return info.Invoke(target, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
+            catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
         }
 
         public static T Field<T>(object target, string name)
