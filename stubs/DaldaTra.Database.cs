@@ -113,7 +113,11 @@ namespace DaldaTra.Database
                 IDbCommand command = connection.CreateCommand();
                 command.CommandText = sql;
                 DataTable columns = new DataTable();
-                using (IDataReader reader = command.ExecuteReader()) columns.Load(reader);
+                columns.Columns.Add("table_schema");
+                columns.Columns.Add("table_name");
+                columns.Columns.Add("column_name");
+                using (IDataReader reader = command.ExecuteReader())
+                    while (reader.Read()) columns.Rows.Add(reader[0].ToString(), reader[1].ToString(), reader[2].ToString());
                 Columns = columns;
             }
             finally

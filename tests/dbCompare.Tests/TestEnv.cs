@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using dbCompare;
@@ -15,6 +17,56 @@ namespace dbCompare.Tests
     {
         public const string PostgreSql = "Driver={PostgreSQL Unicode};Server=127.0.0.1;Port=5432;Database=dbcompare;Uid=dbcompare;Pwd=dbcompare;";
         public const string MariaDb = "Driver={MariaDB Unicode};Server=127.0.0.1;Port=3306;Database=dbcompare;Uid=dbcompare;Pwd=dbcompare;";
+
+        public const string LeftSql = "select id, name, amount as amount__TOL_0x1 from t_left order by id";
+        public const string RightSql = "select id, name, amount from t_right order by id";
+        private static bool _isTablesMade;
+
+        /// <summary>
+        /// t_left on PostgreSQL and t_right on MariaDB: ids 1 and 6 match exactly, 3 within the
+        /// 0.1 tolerance, 2 differs, 4 is only left and 5 only right.
+        /// </summary>
+        public static void MakeTables()
+        {
+            if (_isTablesMade) return;
+            Execute(PostgreSql, "drop table if exists t_left", "create table t_left (id int, name varchar(20), amount numeric(10,2))",
+                "insert into t_left values (1,'a',1.00),(2,'b',2.00),(3,'c',3.00),(4,'d',4.00),(6,'f',6.00)");
+            Execute(MariaDb, "drop table if exists t_right", "create table t_right (id int, name varchar(20), amount decimal(10,2))",
+                "insert into t_right values (1,'a',1.00),(2,'b',2.50),(3,'c',3.05),(5,'e',5.00),(6,'f',6.00)");
+            _isTablesMade = true;
+        }
+
+        public static void Execute(string connection, params string[] statements)
+        {
+            using (var odbc = new System.Data.Odbc.OdbcConnection(connection))
+            {
+                odbc.Open();
+                foreach (string statement in statements)
+                    using (var command = new System.Data.Odbc.OdbcCommand(statement, odbc)) command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>A saved set over the test tables, in the current file.</summary>
+        public static clsDataCompareSet NewSet(string name)
+        {
+            MakeTables();
+            clsDataCompareSet set = new clsDataCompareSet();
+            set.Name = name;
+            set.LeftConnection = PostgreSql;
+            set.RightConnection = MariaDb;
+            set.LeftSQL = LeftSql;
+            set.RightSQL = RightSql;
+            set.SaveSet();
+            return set;
+        }
+
+        /// <summary>The main form with a new comparison file open.</summary>
+        public static frmMain NewMainFormWithFile()
+        {
+            frmMain form = NewMainForm();
+            Invoke(form, "usrDataCompareOpenFile", NewFileName());
+            return form;
+        }
 
         public static string NewFileName()
         {
@@ -37,6 +89,45 @@ namespace dbCompare.Tests
             AppMain.AppForm = clsMain.frmMain;
             Invoke(clsMain.frmMain, "Handle_frmMain_Load", null, EventArgs.Empty);
             return clsMain.frmMain;
+        }
+
+        /// <summary>The texts of the message boxes that Dialogs answered.</summary>
+        public static readonly List<string> Messages = new List<string>();
+        private static readonly Queue<Func<Form, bool>> _dialogHandlers = new Queue<Func<Form, bool>>();
+        private static readonly HashSet<Form> _handled = new HashSet<Form>();
+        private static Timer _dialogTimer;
+
+        /// <summary>
+        /// Answers the next modal dialog of type T (a message box: MessageBox) with the action, in
+        /// the order queued. A timer on the test's thread runs inside the modal loop.
+        /// </summary>
+        public static void WhenShown<T>(Action<T> action) where T : Form
+        {
+            _dialogHandlers.Enqueue(form =>
+            {
+                if (!(form is T)) return false;
+                action((T)form);
+                return true;
+            });
+            if (_dialogTimer != null) return;
+            _dialogTimer = new Timer { Interval = 50 };
+            _dialogTimer.Tick += (sender, e) =>
+            {
+                foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+                {
+                    if (!form.Modal || !form.Visible || _handled.Contains(form) || _dialogHandlers.Count == 0) continue;
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null) Messages.Add((string)text.GetValue(form));
+                    if (_dialogHandlers.Peek()(form)) { _dialogHandlers.Dequeue(); _handled.Add(form); }
+                }
+            };
+            _dialogTimer.Start();
+        }
+
+        /// <summary>Answers the next message box with the result.</summary>
+        public static void AnswerMessage(DialogResult answer)
+        {
+            WhenShown<Form>(form => form.DialogResult = answer);
         }
 
         public static object Invoke(object target, string method, params object[] args)
