@@ -45,6 +45,8 @@ namespace dbCompare
                 this.lstRecords.Items.Add(record.Split('\n')[0].Replace(clsAppLog.RecordMarker, string.Empty).Trim());
             this.txtRecord.Text = string.Empty;
             if (this.lstRecords.Items.Count > 0) this.lstRecords.SelectedIndex = 0;
+            // The index may already have been 0, which raises no change.
+            this.Handle_lstRecords_SelectedIndexChanged(null, null);
             this.Text = string.Format("App Log - {0} {1}", this._records.Count, clsAppUtility.PluralizeWord("record", this._records.Count));
         }
 

@@ -96,17 +96,19 @@ namespace dbCompare.Tests
         private static readonly Queue<Func<Form, bool>> _dialogHandlers = new Queue<Func<Form, bool>>();
         private static readonly HashSet<Form> _handled = new HashSet<Form>();
         private static Timer _dialogTimer;
+        private static Exception _dialogError;
 
         /// <summary>
-        /// Answers the next modal dialog of type T (a message box: MessageBox) with the action, in
-        /// the order queued. A timer on the test's thread runs inside the modal loop.
+        /// Answers the next modal dialog of type T with the action, once "when" holds, in the order
+        /// queued. A timer on the test's thread runs inside the modal loop.
         /// </summary>
-        public static void WhenShown<T>(Action<T> action) where T : Form
+        public static void WhenShown<T>(Action<T> action, Func<T, bool> when = null) where T : Form
         {
             _dialogHandlers.Enqueue(form =>
             {
-                if (!(form is T)) return false;
-                action((T)form);
+                if (!(form is T) || (when != null && !when((T)form))) return false;
+                try { action((T)form); }
+                catch (Exception ex) { _dialogError = ex; form.DialogResult = DialogResult.Cancel; }
                 return true;
             });
             if (_dialogTimer != null) return;
@@ -124,6 +126,14 @@ namespace dbCompare.Tests
             _dialogTimer.Start();
         }
 
+        /// <summary>Throws what failed in a dialog's handler, which closed that dialog.</summary>
+        public static void ThrowDialogError()
+        {
+            Exception error = _dialogError;
+            _dialogError = null;
+            if (error != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         /// <summary>Answers the next message box with the result.</summary>
         public static void AnswerMessage(DialogResult answer)
         {
@@ -137,6 +147,7 @@ namespace dbCompare.Tests
                 if (candidate.Name == method && candidate.GetParameters().Length == args.Length) info = candidate;
             try { return info.Invoke(target, args); }
             catch (TargetInvocationException ex) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw; }
+            finally { ThrowDialogError(); }
         }
 
         public static T Field<T>(object target, string name)
