@@ -201,6 +201,7 @@ namespace dbCompare.Tests
             using (frmMain form = TestEnv.NewMainFormWithFile())
             {
                 clsDataCompareSet set = TestEnv.NewSet("cancel");
+                set.RightSQL = "select id, name, amount from t_right where sleep(0.05) = 0 order by id";
                 TestEnv.WhenShown<frmCancelCompare>(dialog => TestEnv.Invoke(dialog, "btnCancel_Click", null, EventArgs.Empty),
                     dialog => TestEnv.Field<Button>(dialog, "btnCancel").Enabled);
                 clsComparison comparison = Run(set);

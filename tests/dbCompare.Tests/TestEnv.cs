@@ -85,6 +85,10 @@ namespace dbCompare.Tests
         /// <summary>The main form, made and loaded as clsMain.Main and Application.Run do.</summary>
         public static frmMain NewMainForm()
         {
+            RegisterFunctions();
+            StartDialogTimer();
+            _dialogHandlers.Clear();
+            _dialogError = null;
             clsMain.frmMain = new frmMain();
             AppMain.AppForm = clsMain.frmMain;
             Invoke(clsMain.frmMain, "Handle_frmMain_Load", null, EventArgs.Empty);
@@ -111,16 +115,26 @@ namespace dbCompare.Tests
                 catch (Exception ex) { _dialogError = ex; form.DialogResult = DialogResult.Cancel; }
                 return true;
             });
+            StartDialogTimer();
+        }
+
+        private static void StartDialogTimer()
+        {
             if (_dialogTimer != null) return;
             _dialogTimer = new Timer { Interval = 50 };
             _dialogTimer.Tick += (sender, e) =>
             {
                 foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
                 {
-                    if (!form.Modal || !form.Visible || _handled.Contains(form) || _dialogHandlers.Count == 0) continue;
+                    if (!form.Modal || !form.Visible || _handled.Contains(form)) continue;
                     FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    if (text != null) Messages.Add((string)text.GetValue(form));
-                    if (_dialogHandlers.Peek()(form)) { _dialogHandlers.Dequeue(); _handled.Add(form); }
+                    if (_dialogHandlers.Count == 0)
+                    {
+                        // A message box nobody expected fails the test instead of hanging it.
+                        if (text != null) { _dialogError = new Exception("Unexpected message: " + text.GetValue(form)); form.DialogResult = DialogResult.Cancel; _handled.Add(form); }
+                        continue;
+                    }
+                    if (_dialogHandlers.Peek()(form)) { _dialogHandlers.Dequeue(); _handled.Add(form); if (text != null) Messages.Add((string)text.GetValue(form)); }
                 }
             };
             _dialogTimer.Start();
@@ -138,6 +152,33 @@ namespace dbCompare.Tests
         public static void AnswerMessage(DialogResult answer)
         {
             WhenShown<Form>(form => form.DialogResult = answer);
+        }
+
+        private static bool _isRegistered;
+
+        /// <summary>Registers the SQLite functions as clsMain.Main does before it makes the main form.</summary>
+        public static void RegisterFunctions()
+        {
+            if (_isRegistered) return;
+            foreach (Type type in new[] { typeof(DaldaTra.Database.MySQLiteReplicate), typeof(DaldaTra.Database.MySQLiteRegExpLike), typeof(DaldaTra.Database.MySQLiteRegExpInStr),
+                typeof(DaldaTra.Database.MySQLiteRegExpSubStr), typeof(DaldaTra.Database.MySQLiteRPad), typeof(DaldaTra.Database.MySQLiteLPad), typeof(DaldaTra.Database.MySQLitePatternA9),
+                typeof(DaldaTra.Database.MySQLitePatternX), typeof(DaldaTra.Database.MySQLiteCDate), typeof(DaldaTra.Database.MySQLiteCDateFmt), typeof(DaldaTra.Database.MySQLiteSqrt),
+                typeof(DaldaTra.Database.MySQLiteMD5), typeof(DaldaTra.Database.CobolSNumToInt) })
+                System.Data.SQLite.SQLiteFunction.RegisterFunction(type);
+            _isRegistered = true;
+        }
+
+        /// <summary>Answers the next save or open file dialog with the path (OK).</summary>
+        public static void AnswerFileDialog(string path)
+        {
+            WhenShown<Form>(form =>
+            {
+                List<Control> controls = new List<Control>();
+                Stack<Control> open = new Stack<Control>(form.Controls.Cast<Control>());
+                while (open.Count > 0) { Control c = open.Pop(); controls.Add(c); foreach (Control child in c.Controls) open.Push(child); }
+                controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.Name != "dirComboBox").Text = path;
+                controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open" || b.Text == "&Save" || b.Text == "&Open").PerformClick();
+            }, form => form.GetType().Name == "DialogForm");
         }
 
         public static object Invoke(object target, string method, params object[] args)
