@@ -107,16 +107,16 @@ namespace dbCompare
 					set.IsFiltered = true;
 
 				if (_regexSetFilterName != null)
-					set.IsFiltered =
+					set.IsFiltered |=
 						!_regexSetFilterName.Match(set.Name).Success;
 
 				if (_regexSetFilterConnection != null)
-					set.IsFiltered =
+					set.IsFiltered |=
 						!_regexSetFilterConnection.Match(set.LeftConnection).Success &&
 						!_regexSetFilterConnection.Match(set.RightConnection).Success;
 
 				if (_regexSetFilterSQL != null)
-					set.IsFiltered =
+					set.IsFiltered |=
 						!_regexSetFilterSQL.Match(set.LeftSQL).Success &&
 						!_regexSetFilterSQL.Match(set.RightSQL).Success;
 

@@ -25,6 +25,25 @@ namespace dbCompare.Tests
         }
 
         [Fact]
+        public void Start_FirstRunOfTheDayShowsAboutThenTheVersionWarningThenRecentFiles()
+        {
+            using (frmMain form = TestEnv.NewMainForm())
+            {
+                clsAppSettings.dbCompare_Application_LastRunDate = "2000-01-01";
+                var shown = new System.Collections.Generic.List<string>();
+                TestEnv.WhenShown<frmAbout>(dialog => { shown.Add("about"); dialog.DialogResult = DialogResult.OK; });
+                TestEnv.WhenShown<Form>(dialog => { shown.Add(dialog.Text); dialog.DialogResult = DialogResult.OK; });
+                TestEnv.WhenShown<frmRecentFileList>(dialog => { shown.Add("recent"); dialog.DialogResult = DialogResult.Cancel; });
+                form.Show();
+                Application.DoEvents();
+                TestEnv.ThrowDialogError();
+                Assert.Equal(new[] { "about", "dbCompare Version Check", "recent" }, shown);
+                Assert.StartsWith("This version of dbCompare is becoming dated.", TestEnv.Messages.Last());
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), clsAppSettings.dbCompare_Application_LastRunDate);
+            }
+        }
+
+        [Fact]
         public void NewFile_HoldsTheSetSchemaAndIsShownEmpty()
         {
             string fileName = TestEnv.NewFileName();

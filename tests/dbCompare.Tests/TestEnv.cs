@@ -111,11 +111,21 @@ namespace dbCompare.Tests
             _dialogHandlers.Enqueue(form =>
             {
                 if (!(form is T) || (when != null && !when((T)form))) return false;
+                Handled(form);
                 try { action((T)form); }
                 catch (Exception ex) { _dialogError = ex; form.DialogResult = DialogResult.Cancel; }
                 return true;
             });
             StartDialogTimer();
+        }
+
+        /// <summary>Marks a showing of the form as answered, until the form is hidden again.</summary>
+        private static void Handled(Form form)
+        {
+            _handled.Add(form);
+            EventHandler hidden = null;
+            hidden = (sender, e) => { if (!form.Visible) { _handled.Remove(form); form.VisibleChanged -= hidden; } };
+            form.VisibleChanged += hidden;
         }
 
         private static void StartDialogTimer()
@@ -131,10 +141,10 @@ namespace dbCompare.Tests
                     if (_dialogHandlers.Count == 0)
                     {
                         // A message box nobody expected fails the test instead of hanging it.
-                        if (text != null) { _dialogError = new Exception("Unexpected message: " + text.GetValue(form)); form.DialogResult = DialogResult.Cancel; _handled.Add(form); }
+                        if (text != null) { _dialogError = new Exception("Unexpected message: " + text.GetValue(form)); Handled(form); form.DialogResult = DialogResult.Cancel; }
                         continue;
                     }
-                    if (_dialogHandlers.Peek()(form)) { _dialogHandlers.Dequeue(); _handled.Add(form); if (text != null) Messages.Add((string)text.GetValue(form)); }
+                    if (_dialogHandlers.Peek()(form)) { _dialogHandlers.Dequeue(); if (text != null) Messages.Add((string)text.GetValue(form)); }
                 }
             };
             _dialogTimer.Start();
