@@ -34,10 +34,6 @@ namespace dbCompare.Tests
             return Left(form).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + ":" + r.Cells[0].Value).ToArray();
         }
 
-        private static void Click(object target, string handler)
-        {
-            TestEnv.Invoke(target, handler, null, EventArgs.Empty);
-        }
 
         [Fact]
         public void ResultView_LoadsBothSidesWithTheRowCountColoursAndDetail()
@@ -87,7 +83,7 @@ namespace dbCompare.Tests
                 };
                 foreach (var show in expected)
                 {
-                    Click(form, show.handler);
+                    TestEnv.Click(form, show.handler);
                     Assert.Equal(show.rows, Shown(form));
                 }
             }
@@ -101,31 +97,31 @@ namespace dbCompare.Tests
             {
                 DataGridView left = Left(form);
                 left.CurrentCell = left[2, 0];
-                Click(form, "Handle_tsbResultsNextDifferenceByRow_Click");
+                TestEnv.Click(form, "Handle_tsbResultsNextDifferenceByRow_Click");
                 Assert.Equal(new[] { 4, 1 }, new[] { left.CurrentCell.ColumnIndex, left.CurrentCell.RowIndex });
                 TestEnv.AnswerMessage(DialogResult.OK);
-                Click(form, "Handle_tsbResultsNextDifferenceByRow_Click");
+                TestEnv.Click(form, "Handle_tsbResultsNextDifferenceByRow_Click");
                 Assert.Equal("No Further Differences Found", TestEnv.Messages.Last());
                 left.CurrentCell = left[4, 5];
-                Click(form, "Handle_tsbResultsPrevDifferenceByRow_Click");
+                TestEnv.Click(form, "Handle_tsbResultsPrevDifferenceByRow_Click");
                 Assert.Equal(new[] { 4, 1 }, new[] { left.CurrentCell.ColumnIndex, left.CurrentCell.RowIndex });
                 left.CurrentCell = left[2, 0];
-                Click(form, "Handle_tsbResultsNextDifferenceByCol_Click");
+                TestEnv.Click(form, "Handle_tsbResultsNextDifferenceByCol_Click");
                 Assert.Equal(new[] { 4, 1 }, new[] { left.CurrentCell.ColumnIndex, left.CurrentCell.RowIndex });
 
-                Click(form, "Handle_tsbResultsSetColumnWidthTiny_Click");
+                TestEnv.Click(form, "Handle_tsbResultsSetColumnWidthTiny_Click");
                 Assert.Equal(18, left.Columns[3].Width);
-                Click(form, "Handle_tsbResultsSetColumnWidthStandard_Click");
+                TestEnv.Click(form, "Handle_tsbResultsSetColumnWidthStandard_Click");
                 Assert.Equal(80, left.Columns[3].Width);
 
-                Click(form, "Handle_tsbResultsWhitespace_Click");
+                TestEnv.Click(form, "Handle_tsbResultsWhitespace_Click");
                 Assert.Equal("<null>", left.DefaultCellStyle.NullValue);
-                Click(form, "Handle_tsbResultsWhitespace_Click");
+                TestEnv.Click(form, "Handle_tsbResultsWhitespace_Click");
                 Assert.Null(left.DefaultCellStyle.NullValue);
 
-                Click(form, "Handle_tsbResultsSync_Click");
+                TestEnv.Click(form, "Handle_tsbResultsSync_Click");
                 Assert.False(TestEnv.Field<bool>(form, "_isSyncScrollRows"));
-                Click(form, "Handle_tsbResultsBottomLayout_Click");
+                TestEnv.Click(form, "Handle_tsbResultsBottomLayout_Click");
                 Assert.False(TestEnv.Field<bool>(form, "_isResultsBottomSideBySide"));
                 DataTable bottom = (DataTable)TestEnv.Field<DataGridView>(form, "_dgvCompareDetailBottom").DataSource;
                 Assert.NotNull(bottom);
@@ -139,29 +135,29 @@ namespace dbCompare.Tests
             using (frmMain form = ShowResult(out run))
             {
                 Left(form).CurrentCell = Left(form)[4, 1];
-                Click(form, "Handle_tsbResultsFilterDifferences_Click");
+                TestEnv.Click(form, "Handle_tsbResultsFilterDifferences_Click");
                 Assert.Equal(new[] { "x:2", "~:3" }, Shown(form));
-                Click(form, "Handle_tsbResultsRemoveFilters_Click");
+                TestEnv.Click(form, "Handle_tsbResultsRemoveFilters_Click");
                 Assert.Equal(6, Left(form).RowCount);
 
                 TestEnv.WhenShown<frmCustomResultFilter>(dialog =>
                 {
                     TestEnv.Field<CheckedListBox>(dialog, "clbColumns").SetItemChecked(1, false);
-                    Click(dialog, "Handle_btnOK_Click");
+                    TestEnv.Click(dialog, "Handle_btnOK_Click");
                 });
-                Click(form, "Handle_tsbResultsShowHideColumns_Click");
+                TestEnv.Click(form, "Handle_tsbResultsShowHideColumns_Click");
                 Assert.DoesNotContain("name", ((DataTable)Left(form).DataSource).Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
-                Click(form, "Handle_tsbResultsShowHideColumnsKeyErrorOnly_Click");
+                TestEnv.Click(form, "Handle_tsbResultsShowHideColumnsKeyErrorOnly_Click");
                 Assert.Equal(new[] { "_row", "_type", "id", "amount__tol_0x1" }, ((DataTable)Left(form).DataSource).Columns.Cast<DataColumn>().Select(c => c.ColumnName));
 
                 string sql = string.Format("select [lf_id], [lf_name], [rt_id], [rt_name] from set_{0}_tb where [lf_id] > 3 or [rt_id] > 3", run.ID);
                 TestEnv.WhenShown<frmCustomResultFilterAdvanced>(dialog =>
                 {
                     TestEnv.Field<DaldaTra.SQLEditor.sbSQLEditor>(dialog, "txeSql").usrText = sql;
-                    Click(dialog, "Handle_btnOK_Click");
+                    TestEnv.Click(dialog, "Handle_btnOK_Click");
                 });
-                Click(form, "Handle_tsbResultsCustomFilter_Click");
+                TestEnv.Click(form, "Handle_tsbResultsCustomFilter_Click");
                 Assert.Equal(new[] { "o:4", "o:5", "=:6" }, Shown(form));
                 Assert.Equal(sql, AppMain.CurrentComparisonFile.GetSet(run.ID).CustomResultSQL);
             }
@@ -176,7 +172,7 @@ namespace dbCompare.Tests
                 string text = TestEnv.NewFileName() + ".txt";
                 TestEnv.AnswerFileDialog(text);
                 TestEnv.AnswerMessage(DialogResult.No);
-                Click(form, "Handle_tsbResultsSaveAsText_Click");
+                TestEnv.Click(form, "Handle_tsbResultsSaveAsText_Click");
                 string[] lines = File.ReadAllText(text).Split('\n');
                 Assert.Equal("_row\t_type\tlf_id\tlf_name\tlf_amount__tol_0x1\trt_id\trt_name\trt_amount", lines[0].TrimEnd('\r'));
                 Assert.Equal(7, lines.Length);
@@ -186,11 +182,11 @@ namespace dbCompare.Tests
                 TestEnv.Invoke(form, "Handle_tmr_dgvManage_CurrentCellChanged_Tick", null, EventArgs.Empty);
                 string html = TestEnv.NewFileName() + ".html";
                 TestEnv.AnswerFileDialog(html);
-                Click(form, "Handle_tsbDetailSave_Click");
+                TestEnv.Click(form, "Handle_tsbDetailSave_Click");
                 Assert.Equal(TestEnv.Field<string>(form, "_usrDetailHtmlContent"), File.ReadAllText(html).TrimEnd('\r', '\n'));
 
                 string copy = SetTests.ExternalCompareUtility();
-                Click(form, "Handle_tsbResultSummaryCompare_Click");
+                TestEnv.Click(form, "Handle_tsbResultSummaryCompare_Click");
                 SetTests.WaitFor(copy);
                 Assert.Contains(TestEnv.PostgreSql, File.ReadAllText(copy));
             }
@@ -206,7 +202,7 @@ namespace dbCompare.Tests
                 TestEnv.Invoke(form, "usrLoadSets", false, run.ID);
                 DataGridView grid = TestEnv.Field<DataGridView>(form, "_dgvManage");
                 string icon = grid.CurrentRow.Cells[3].Value.ToString();
-                Click(form, "tsmiManageResultMarkAsFail_Click");
+                TestEnv.Click(form, "tsmiManageResultMarkAsFail_Click");
                 Assert.Equal(ResultRunPassFailEnum.Fail, AppMain.CurrentComparisonFile.GetSet(run.ID).RunPassFail);
                 Assert.NotEqual(icon, grid.CurrentRow.Cells[3].Value.ToString());
 
@@ -217,12 +213,12 @@ namespace dbCompare.Tests
                     dialog.usrResultNotes = "checked by hand";
                     dialog.DialogResult = DialogResult.OK;
                 });
-                Click(form, "Handle_tsmiEditEdit_Click");
+                TestEnv.Click(form, "Handle_tsmiEditEdit_Click");
                 clsDataCompareSet saved = AppMain.CurrentComparisonFile.GetSet(run.ID);
                 Assert.Equal(ResultRunPassFailEnum.Review, saved.RunPassFail);
                 Assert.Equal("checked by hand", saved.RunComments);
 
-                Click(form, "tsmiManageResultMarkAsNone_Click");
+                TestEnv.Click(form, "tsmiManageResultMarkAsNone_Click");
                 Assert.Equal(ResultRunPassFailEnum.NotSet, AppMain.CurrentComparisonFile.GetSet(run.ID).RunPassFail);
                 Assert.Equal(icon, grid.CurrentRow.Cells[3].Value.ToString());
             }

@@ -191,6 +191,12 @@ namespace dbCompare.Tests
             }, form => form.GetType().Name == "DialogForm");
         }
 
+        /// <summary>Calls a control's click handler as a click does.</summary>
+        public static void Click(object target, string handler)
+        {
+            Invoke(target, handler, null, EventArgs.Empty);
+        }
+
         public static object Invoke(object target, string method, params object[] args)
         {
             MethodInfo info = null;

@@ -13,10 +13,6 @@ namespace dbCompare.Tests
     [Collection("ui")]
     public class ToolTests
     {
-        private static void Click(object target, string handler)
-        {
-            TestEnv.Invoke(target, handler, null, EventArgs.Empty);
-        }
 
         private static string[] Listed(frmMain form)
         {
@@ -52,22 +48,22 @@ namespace dbCompare.Tests
                 newer.SaveRunCommentPassFail();
 
                 TestEnv.AnswerMessage(DialogResult.Yes);
-                Click(form, "Handle_tsmiToolsDeleteOldResults_Click");
+                TestEnv.Click(form, "Handle_tsmiToolsDeleteOldResults_Click");
                 Assert.Equal(new[] { newer.ID }, Runs(set).Where(r => !r.IsDeleted).Select(r => r.ID));
                 Assert.Equal(2, Listed(form).Length);
 
                 TestEnv.AnswerMessage(DialogResult.Yes);
-                Click(form, "Handle_tsmiToolsClearAllResultFlags_Click");
+                TestEnv.Click(form, "Handle_tsmiToolsClearAllResultFlags_Click");
                 Assert.Equal(ResultRunPassFailEnum.NotSet, AppMain.CurrentComparisonFile.GetSet(newer.ID).RunPassFail);
 
                 TestEnv.Invoke(form, "usrLoadSets", false, set.ID);
                 TestEnv.AnswerMessage(DialogResult.Yes);
-                Click(form, "Handle_tsmiEditClear_Click");
+                TestEnv.Click(form, "Handle_tsmiEditClear_Click");
                 Assert.StartsWith("Clear results for 2 items ?", TestEnv.Messages.Last());
                 Assert.True(AppMain.CurrentComparisonFile.GetSet(newer.ID).IsCleared);
 
                 TestEnv.AnswerMessage(DialogResult.Yes);
-                Click(form, "Handle_tsmiToolsDeleteAllResults_Click");
+                TestEnv.Click(form, "Handle_tsmiToolsDeleteAllResults_Click");
                 Assert.All(Runs(set), r => Assert.True(r.IsDeleted));
                 Assert.Equal(new[] { "twice" }, Listed(form));
             }
@@ -84,8 +80,8 @@ namespace dbCompare.Tests
                 AppMain.CurrentComparisonFile.DeleteLogical(deleted.ID);
                 TestEnv.Invoke(form, "usrLoadSets", false, kept.ID);
 
-                TestEnv.WhenShown<frmCompactFile>(dialog => { Click(dialog, "Handle_btnCompact_Click"); dialog.DialogResult = DialogResult.OK; });
-                Click(form, "Handle_tsmiToolsCompact_Click");
+                TestEnv.WhenShown<frmCompactFile>(dialog => { TestEnv.Click(dialog, "Handle_btnCompact_Click"); dialog.DialogResult = DialogResult.OK; });
+                TestEnv.Click(form, "Handle_tsmiToolsCompact_Click");
 
                 Assert.Equal("1", AppMain.CurrentComparisonFile.ExecuteScalar("select count(*) from _set_tb").ToString());
                 Assert.Equal("0", AppMain.CurrentComparisonFile.ExecuteScalar(string.Format("select count(*) from sqlite_master where name like 'set_{0}%'", runID)).ToString());
@@ -105,9 +101,9 @@ namespace dbCompare.Tests
                     TestEnv.Field<NumericUpDown>(dialog, "nudQueryTimeout").Value = 45;
                     TestEnv.Field<NumericUpDown>(dialog, "nudTabSize").Value = 2;
                     TestEnv.Field<CheckBox>(dialog, "chkShowLineNumbers").Checked = false;
-                    Click(dialog, "Handle_btnOK_Click");
+                    TestEnv.Click(dialog, "Handle_btnOK_Click");
                 });
-                Click(form, "Handle_tsmiToolsOptions_Click");
+                TestEnv.Click(form, "Handle_tsmiToolsOptions_Click");
                 clsAppSettings.Initialize();
                 Assert.Equal(new object[] { "/usr/bin/meld", 45, 2, false },
                     new object[] { clsAppSettings.Application_ExternalCompareUtility, clsAppSettings.Query_Timeout, clsAppSettings.Editor_TabSize, clsAppSettings.Editor_IsShowLineNumbers });
@@ -118,7 +114,7 @@ namespace dbCompare.Tests
                     Assert.False(sql.usrIsLineNumberMarginVisible);
                 }
                 TestEnv.WhenShown<frmOptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
-                Click(form, "Handle_tsmiToolsOptions_Click");
+                TestEnv.Click(form, "Handle_tsmiToolsOptions_Click");
                 Assert.Equal(45, clsAppSettings.Query_Timeout);
             }
         }
@@ -144,12 +140,12 @@ namespace dbCompare.Tests
                         TestEnv.Field<CheckBox>(dialog, "chkSetFilterIsIncludeDeletedItems").Checked = filter.Item4;
                         dialog.DialogResult = DialogResult.OK;
                     });
-                    Click(form, "Handle_tsbNavFilter_Click");
+                    TestEnv.Click(form, "Handle_tsbNavFilter_Click");
                     Assert.Equal(filter.Item5, Listed(form).OrderBy(n => n).ToArray());
                 }
                 Assert.Equal("filter: ( [name] = '^al' ) and ( [deleted] = true )", TestEnv.Field<Label>(form, "lblNavigatorFilter").Text);
 
-                Click(form, "Handle_tsbNavUnfilter_Click");
+                TestEnv.Click(form, "Handle_tsbNavUnfilter_Click");
                 Assert.Equal(new[] { "Alpha", "beta" }, Listed(form).OrderBy(n => n).ToArray());
                 Assert.Equal("", TestEnv.Field<Label>(form, "lblNavigatorFilter").Text);
             }
@@ -165,20 +161,20 @@ namespace dbCompare.Tests
                 form.Show();
                 Application.DoEvents();
                 TabControl tabs = TestEnv.Field<TabControl>(form, "tabMain");
-                Click(form, "Handle_tsmiViewShowResults_Click");
+                TestEnv.Click(form, "Handle_tsmiViewShowResults_Click");
                 Assert.Equal(1, tabs.SelectedIndex);
-                Click(form, "Handle_tsmiViewShowSets_Click");
+                TestEnv.Click(form, "Handle_tsmiViewShowSets_Click");
                 Assert.Equal(0, tabs.SelectedIndex);
 
-                Click(form, "Handle_tsmiViewShowDetail_Click");
+                TestEnv.Click(form, "Handle_tsmiViewShowDetail_Click");
                 Assert.False(TestEnv.Field<Panel>(form, "pnlDetail").Visible);
                 Assert.Equal("show detail", TestEnv.Field<ToolStripButton>(form, "tsbAppShowHideDetail").Text);
-                Click(form, "tsbHide_Click");
+                TestEnv.Click(form, "tsbHide_Click");
                 Assert.True(TestEnv.Field<Panel>(form, "pnlDetail").Visible);
 
                 bool isAboutShown = false;
                 TestEnv.WhenShown<frmAbout>(dialog => { isAboutShown = true; dialog.DialogResult = DialogResult.OK; });
-                Click(form, "Handle_tsmiHelpAbout_Click");
+                TestEnv.Click(form, "Handle_tsmiHelpAbout_Click");
                 Assert.True(isAboutShown);
 
                 string help = Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "dbCompare2.pdf");
