@@ -89,7 +89,7 @@ namespace dbCompare.Tests
                     log.Show();
                     TestEnv.Field<TextBox>(log, "txtSearch").Text = "'NIGHTLY'";
                     TestEnv.Invoke(log, "Handle_btnSearch_Click", null, EventArgs.Empty);
-                    Assert.Equal(1, TestEnv.Field<ListBox>(log, "lstRecords").Items.Count);
+                    Assert.Single(TestEnv.Field<ListBox>(log, "lstRecords").Items);
                     Assert.Contains(set.LeftSQL, TestEnv.Field<TextBox>(log, "txtRecord").Text);
                 }
             }

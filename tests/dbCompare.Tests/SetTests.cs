@@ -42,7 +42,12 @@ namespace dbCompare.Tests
                     Control<TextBox>(editor, "txtSetName").Text = "orders";
                     Control<ComboBox>(editor, "cboSetGroup").Text = "sales";
                     Control<NumericUpDown>(editor, "nudCaptureMaxCount").Value = 10;
-                    Control<TextBox>(editor, "txeConnectionLeft").Text = TestEnv.PostgreSql;
+                    TestEnv.WhenShown<frmConnection>(dialog =>
+                    {
+                        TestEnv.Field<TextBox>(dialog, "txtConnectionString").Text = TestEnv.PostgreSql;
+                        TestEnv.Click(dialog, "Handle_btnOK_Click");
+                    });
+                    TestEnv.Invoke(editor, "Handle_lnkLeftConnection_LinkClicked", null, null);
                     Control<TextBox>(editor, "txeConnectionRight").Text = TestEnv.MariaDb;
                     Control<sbSQLEditor>(editor, "txeSqlLeft").usrText = TestEnv.LeftSql;
                     Control<sbSQLEditor>(editor, "txeSqlRight").usrText = TestEnv.RightSql;

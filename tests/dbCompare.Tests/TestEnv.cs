@@ -112,8 +112,12 @@ namespace dbCompare.Tests
             {
                 if (!(form is T) || (when != null && !when((T)form))) return false;
                 Handled(form);
-                try { action((T)form); }
-                catch (Exception ex) { _dialogError = ex; form.DialogResult = DialogResult.Cancel; }
+                // Run outside the timer's tick, so that a dialog the action opens is answered too.
+                form.BeginInvoke((Action)(() =>
+                {
+                    try { action((T)form); }
+                    catch (Exception ex) { _dialogError = ex; form.DialogResult = DialogResult.Cancel; }
+                }));
                 return true;
             });
             StartDialogTimer();
