@@ -276,6 +276,8 @@ namespace dbCompare.Tests
             using (frmMain form = TestEnv.NewMainFormWithFile())
             {
                 clsDataCompareSet a = TestEnv.NewSet("a"), b = TestEnv.NewSet("b");
+                RunTests.Run(a);
+                string runID = RunTests.RunOf(a).ID;
                 TestEnv.Invoke(form, "usrLoadSets", false, a.ID);
                 Select(form, RowOf(form, a.ID), RowOf(form, b.ID));
                 TestEnv.WhenShown<frmRenameGroup>(dialog =>
@@ -289,7 +291,13 @@ namespace dbCompare.Tests
                 Assert.Equal("nightly", group.Cells[7].Value);
 
                 TestEnv.Invoke(form, "Handle_tsbNavigatorExpandAll_Click", null, EventArgs.Empty);
-                Assert.Equal("-", Grid(form).Rows[RowOf(form, a.ID)].Cells[0].Value.ToString() == "º" ? "-" : Grid(form).Rows[RowOf(form, a.ID)].Cells[0].Value);
+                Assert.Equal("-", Grid(form).Rows[RowOf(form, a.ID)].Cells[0].Value);
+                Assert.True(Grid(form).Rows[RowOf(form, runID)].Visible);
+                TestEnv.Invoke(form, "Handle_tsbNavigatorCollapseAll_Click", null, EventArgs.Empty);
+                Assert.False(Grid(form).Rows[RowOf(form, runID)].Visible);
+                TestEnv.Invoke(form, "usrToggleSet", a.ID);
+                Assert.Equal("-", Grid(form).Rows[RowOf(form, a.ID)].Cells[0].Value);
+                Assert.True(Grid(form).Rows[RowOf(form, runID)].Visible);
 
                 Select(form, RowOf(form, a.ID));
                 TestEnv.AnswerMessage(DialogResult.No);
@@ -298,7 +306,7 @@ namespace dbCompare.Tests
                 Select(form, RowOf(form, a.ID));
                 TestEnv.AnswerMessage(DialogResult.Yes);
                 TestEnv.Invoke(form, "Handle_tsmiEditDelete_Click", null, EventArgs.Empty);
-                Assert.StartsWith("Delete 1 item ?", TestEnv.Messages.Last());
+                Assert.StartsWith("Delete 2 items ?", TestEnv.Messages.Last());
                 Assert.True(AppMain.CurrentComparisonFile.GetSet(a.ID).IsDeleted);
                 Assert.DoesNotContain(Grid(form).Rows.Cast<DataGridViewRow>(), r => r.Cells[5].Value.ToString() == a.ID);
 
