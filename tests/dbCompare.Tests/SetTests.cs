@@ -14,8 +14,6 @@ namespace dbCompare.Tests
     [Collection("ui")]
     public class SetTests
     {
-        private static T Control<T>(Form form, string name) { return TestEnv.Field<T>(form, name); }
-
         private static DataGridView Grid(frmMain form) { return TestEnv.Field<DataGridView>(form, "_dgvManage"); }
 
         private static int RowOf(frmMain form, string setID)
@@ -39,18 +37,18 @@ namespace dbCompare.Tests
             {
                 TestEnv.WhenShown<frmEditCompareSet>(editor =>
                 {
-                    Control<TextBox>(editor, "txtSetName").Text = "orders";
-                    Control<ComboBox>(editor, "cboSetGroup").Text = "sales";
-                    Control<NumericUpDown>(editor, "nudCaptureMaxCount").Value = 10;
+                    TestEnv.Field<TextBox>(editor, "txtSetName").Text = "orders";
+                    TestEnv.Field<ComboBox>(editor, "cboSetGroup").Text = "sales";
+                    TestEnv.Field<NumericUpDown>(editor, "nudCaptureMaxCount").Value = 10;
                     TestEnv.WhenShown<frmConnection>(dialog =>
                     {
                         TestEnv.Field<TextBox>(dialog, "txtConnectionString").Text = TestEnv.PostgreSql;
                         TestEnv.Click(dialog, "Handle_btnOK_Click");
                     });
                     TestEnv.Invoke(editor, "Handle_lnkLeftConnection_LinkClicked", null, null);
-                    Control<TextBox>(editor, "txeConnectionRight").Text = TestEnv.MariaDb;
-                    Control<sbSQLEditor>(editor, "txeSqlLeft").usrText = TestEnv.LeftSql;
-                    Control<sbSQLEditor>(editor, "txeSqlRight").usrText = TestEnv.RightSql;
+                    TestEnv.Field<TextBox>(editor, "txeConnectionRight").Text = TestEnv.MariaDb;
+                    TestEnv.Field<sbSQLEditor>(editor, "txeSqlLeft").usrText = TestEnv.LeftSql;
+                    TestEnv.Field<sbSQLEditor>(editor, "txeSqlRight").usrText = TestEnv.RightSql;
                     editor.Width = 911;
                     TestEnv.Invoke(editor, "Handle_btnOK_Click", null, EventArgs.Empty);
                 });
@@ -74,7 +72,7 @@ namespace dbCompare.Tests
             {
                 clsDataCompareSet set = TestEnv.NewSet("kept");
                 editor.usrDataCompareSet = set;
-                TextBox name = Control<TextBox>(editor, "txtSetName");
+                TextBox name = TestEnv.Field<TextBox>(editor, "txtSetName");
                 TestEnv.Messages.Clear();
                 foreach (string refused in new[] { " ", "a/b", "a?b", "50%" })
                 {
@@ -88,7 +86,7 @@ namespace dbCompare.Tests
                 Assert.Equal("kept", AppMain.CurrentComparisonFile.GetSet(set.ID).Name);
 
                 name.Text = "kept";
-                Control<NumericUpDown>(editor, "nudKeyColumnCount").Value = 2;
+                TestEnv.Field<NumericUpDown>(editor, "nudKeyColumnCount").Value = 2;
                 TestEnv.AnswerMessage(DialogResult.No);
                 TestEnv.Invoke(editor, "Handle_btnCancel_Click", null, EventArgs.Empty);
                 Assert.Equal(DialogResult.None, editor.DialogResult);
@@ -131,14 +129,14 @@ namespace dbCompare.Tests
             using (frmEditCompareSet editor = new frmEditCompareSet(new List<string>()))
             {
                 editor.usrDataCompareSet = TestEnv.NewSet("validate");
-                Control<NumericUpDown>(editor, "nudIgnoreColumnCount").Value = 1;
+                TestEnv.Field<NumericUpDown>(editor, "nudIgnoreColumnCount").Value = 1;
                 TestEnv.Invoke(editor, "Handle_btnValidate_Click", null, EventArgs.Empty);
 
                 DataTable columns = TestEnv.Field<DataGridView>(editor, "_dgvConfigureValidationResults").DataSource as DataTable;
                 Assert.Equal(new[] { "{key}", "", "{ignored}" }, columns.Rows.Cast<DataRow>().Select(r => r[(int)ColumnListFieldEnum.ColumnUsage].ToString()));
                 Assert.Equal(new[] { "Int32", "String", "Decimal" }, columns.Rows.Cast<DataRow>().Select(r => r[(int)ColumnListFieldEnum.RightFieldType].ToString()));
                 Assert.Equal("amount__tol_0x1", columns.Rows[2][(int)ColumnListFieldEnum.LeftFieldName]);
-                Assert.Equal("", Control<TextBox>(editor, "txtValidateMsg").Text);
+                Assert.Equal("", TestEnv.Field<TextBox>(editor, "txtValidateMsg").Text);
             }
         }
 
@@ -183,15 +181,15 @@ namespace dbCompare.Tests
                 TestEnv.MakeTables();
                 editor.usrDataCompareSet = TestEnv.NewSet("schema");
                 TestEnv.Invoke(editor, "lnkLeftConnectionValidate_LinkClicked", null, null);
-                Assert.Equal(System.Drawing.Color.ForestGreen, Control<LinkLabel>(editor, "lnkLeftConnectionValidate").LinkColor);
-                DataTable schema = Control<sbSQLEditor>(editor, "txeSqlLeft").usrDatabase.Columns;
+                Assert.Equal(System.Drawing.Color.ForestGreen, TestEnv.Field<LinkLabel>(editor, "lnkLeftConnectionValidate").LinkColor);
+                DataTable schema = TestEnv.Field<sbSQLEditor>(editor, "txeSqlLeft").usrDatabase.Columns;
                 Assert.Contains(schema.Rows.Cast<DataRow>(), r => r["table_name"].ToString() == "t_left" && r["column_name"].ToString() == "amount");
 
-                Control<TextBox>(editor, "txeConnectionRight").Text = TestEnv.MariaDb.Replace("Pwd=dbcompare", "Pwd=wrong");
+                TestEnv.Field<TextBox>(editor, "txeConnectionRight").Text = TestEnv.MariaDb.Replace("Pwd=dbcompare", "Pwd=wrong");
                 TestEnv.AnswerMessage(DialogResult.OK);
                 TestEnv.Invoke(editor, "lnkRightConnectionValidate_LinkClicked", null, null);
-                Assert.Equal(System.Drawing.Color.Firebrick, Control<LinkLabel>(editor, "lnkRightConnectionValidate").LinkColor);
-                Assert.Null(Control<sbSQLEditor>(editor, "txeSqlRight").usrDatabase);
+                Assert.Equal(System.Drawing.Color.Firebrick, TestEnv.Field<LinkLabel>(editor, "lnkRightConnectionValidate").LinkColor);
+                Assert.Null(TestEnv.Field<sbSQLEditor>(editor, "txeSqlRight").usrDatabase);
                 Assert.Contains("dbcompare", TestEnv.Messages.Last());
             }
         }
@@ -204,8 +202,8 @@ namespace dbCompare.Tests
             {
                 editor.usrDataCompareSet = TestEnv.NewSet("tools");
                 TestEnv.Invoke(editor, "Handle_tsbSwap_Click", null, EventArgs.Empty);
-                Assert.Equal(TestEnv.MariaDb, Control<TextBox>(editor, "txeConnectionLeft").Text);
-                Assert.Equal(TestEnv.LeftSql, Control<sbSQLEditor>(editor, "txeSqlRight").usrText);
+                Assert.Equal(TestEnv.MariaDb, TestEnv.Field<TextBox>(editor, "txeConnectionLeft").Text);
+                Assert.Equal(TestEnv.LeftSql, TestEnv.Field<sbSQLEditor>(editor, "txeSqlRight").usrText);
 
                 clsAppSettings.Application_ExternalCompareUtility = "";
                 TestEnv.AnswerMessage(DialogResult.OK);
