@@ -155,8 +155,8 @@ namespace dbCompare
             string setName = this.txtSetName.Text.Trim();
             if (setName.Equals(string.Empty))
             {
-                // btnOK carries DialogResult.OK from the designer, so the result is reset to None
-                // here to keep the dialog open while the user corrects the name.
+                // The result is reset to None here to keep the dialog open while the user
+                // corrects the name.
                 this.DialogResult = DialogResult.None;
                 AppMain.AppMessageBoxInfo("Missing set name.");
                 this.txtSetName.Focus();
@@ -239,8 +239,7 @@ namespace dbCompare
             }
             else
             {
-                // btnCancel carries DialogResult.Cancel from the designer, so setting None here is
-                // what keeps the dialog open after the user declines to discard.
+                // Setting None here keeps the dialog open after the user declines to discard.
                 this.DialogResult = DialogResult.None;
             }
         }

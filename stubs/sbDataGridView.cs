@@ -16,6 +16,13 @@ namespace DaldaTra.Controls.sbDataGridView
                 // The columns are made here rather than generated, since Mono generates none for
                 // a byte[] column; that one becomes an unbound image column, to take images.
                 this.AutoGenerateColumns = false;
+                // An edit is ended, the current cell dropped and the grid scrolled back to its first
+                // column first: clearing the columns under the current cell makes Mono move it, and
+                // the program's CurrentCellChanged handler then paints a half-cleared grid, which
+                // Mono paints from the column it was scrolled to. Mono scrolls on a resize only.
+                this.EndEdit();
+                this.CurrentCell = null;
+                if (this.HorizontalScrollBar.Value > 0) { this.HorizontalScrollBar.Value = 0; this.OnResize(System.EventArgs.Empty); }
                 this.Columns.Clear();
                 base.DataSource = value;
                 if (value == null) return;
@@ -30,6 +37,16 @@ namespace DaldaTra.Controls.sbDataGridView
                     this.Columns.Add(gridColumn);
                 }
             }
+        }
+
+        /// <summary>
+        /// Mono begins an edit on a click on the current cell or on a key, even under
+        /// EditProgrammatically (a Ctrl+R's key-up does so in the middle of a reload); the program
+        /// begins none, so none begins in that mode.
+        /// </summary>
+        public override bool BeginEdit(bool selectAll)
+        {
+            return this.EditMode != DataGridViewEditMode.EditProgrammatically && base.BeginEdit(selectAll);
         }
 
         /// <summary>The look every grid of the program starts with: filling its parent, read-only rows, no new-row line.</summary>

@@ -1,6 +1,7 @@
 // Stand-in for DaldaTra.SQLEditor.sbSQLEditor, the maker's SQL editor control built on Actipro's
 // SyntaxEditor, which cannot be had: a plain multi-line text box with the members the program
-// calls. The display options are kept but change nothing in a text box.
+// calls. A typed Tab follows the tab options; the other display options are kept but change
+// nothing in a text box.
 using System.Text;
 using System.Windows.Forms;
 using DaldaTra.Database;
@@ -20,7 +21,16 @@ namespace DaldaTra.SQLEditor
             _text.ScrollBars = ScrollBars.Both;
             _text.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f);
             _text.Dock = DockStyle.Fill;
+            _text.KeyDown += this.Handle_text_KeyDown;
             this.Controls.Add(_text);
+        }
+
+        /// <summary>A typed Tab becomes usrTabSize spaces when usrIsAutoConvertTabsToSpaces is on.</summary>
+        private void Handle_text_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData != Keys.Tab || !usrIsAutoConvertTabsToSpaces) return;
+            _text.SelectedText = new string(' ', usrTabSize);
+            e.SuppressKeyPress = true;
         }
 
         public string usrText

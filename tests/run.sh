@@ -4,7 +4,7 @@
 set -eu
 cd "$(dirname "$0")/.."
 dotnet build tests/dbCompare.Tests/dbCompare.Tests.csproj -nologo -v q
-export XDG_CONFIG_HOME=$(mktemp -d) MONO_IOMAP=all
+export XDG_CONFIG_HOME=$(mktemp -d)
 runner=$(find ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48 -name xunit.console.exe | head -n 1)
 set +e
 xvfb-run -a -s "-screen 0 1400x900x24" mono --debug "$runner" tests/dbCompare.Tests/bin/Debug/net48/dbCompare.Tests.dll -noshadow -parallel none "$@" | tee /tmp/dbcompare-tests.log

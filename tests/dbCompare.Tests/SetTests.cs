@@ -68,32 +68,36 @@ namespace dbCompare.Tests
         public void SetEditor_RefusesMissingAndInvalidNamesAndAsksBeforeDiscarding()
         {
             using (frmMain form = TestEnv.NewMainFormWithFile())
-            using (frmEditCompareSet editor = new frmEditCompareSet(new List<string>()))
             {
                 clsDataCompareSet set = TestEnv.NewSet("kept");
-                editor.usrDataCompareSet = set;
-                TextBox name = TestEnv.Field<TextBox>(editor, "txtSetName");
+                TestEnv.Invoke(form, "usrLoadSets", false, set.ID);
                 TestEnv.Messages.Clear();
-                foreach (string refused in new[] { " ", "a/b", "a?b", "50%" })
+                TestEnv.WhenShown<frmEditCompareSet>(editor =>
                 {
-                    name.Text = refused;
-                    TestEnv.AnswerMessage(DialogResult.OK);
-                    TestEnv.Invoke(editor, "Handle_btnOK_Click", null, EventArgs.Empty);
-                    Assert.Equal(DialogResult.None, editor.DialogResult);
-                }
-                Assert.Equal("Missing set name.", TestEnv.Messages[0]);
-                Assert.All(TestEnv.Messages.Skip(1), m => Assert.StartsWith("A set name cannot contain", m));
-                Assert.Equal("kept", AppMain.CurrentComparisonFile.GetSet(set.ID).Name);
+                    TextBox name = TestEnv.Field<TextBox>(editor, "txtSetName");
+                    int closings = 0;
+                    editor.FormClosing += (sender, e) => closings++;
+                    foreach (string refused in new[] { " ", "a/b", "a?b", "50%" })
+                    {
+                        name.Text = refused;
+                        TestEnv.AnswerMessage(DialogResult.OK);
+                        TestEnv.Field<Button>(editor, "btnOK").PerformClick();
+                        Assert.Equal(0, closings);
+                    }
+                    name.Text = "kept";
+                    TestEnv.Field<NumericUpDown>(editor, "nudKeyColumnCount").Value = 2;
+                    TestEnv.AnswerMessage(DialogResult.No);
+                    TestEnv.Field<Button>(editor, "btnCancel").PerformClick();
+                    Assert.Equal(0, closings);
+                    TestEnv.AnswerMessage(DialogResult.Yes);
+                    TestEnv.Field<Button>(editor, "btnCancel").PerformClick();
+                });
+                TestEnv.Invoke(form, "usrSetEdit", set.ID);
 
-                name.Text = "kept";
-                TestEnv.Field<NumericUpDown>(editor, "nudKeyColumnCount").Value = 2;
-                TestEnv.AnswerMessage(DialogResult.No);
-                TestEnv.Invoke(editor, "Handle_btnCancel_Click", null, EventArgs.Empty);
-                Assert.Equal(DialogResult.None, editor.DialogResult);
-                Assert.Equal("Discard changes to comparision ?", TestEnv.Messages.Last());
-                TestEnv.AnswerMessage(DialogResult.Yes);
-                TestEnv.Invoke(editor, "Handle_btnCancel_Click", null, EventArgs.Empty);
-                Assert.Equal(DialogResult.Cancel, editor.DialogResult);
+                Assert.Equal("Missing set name.", TestEnv.Messages[0]);
+                Assert.All(TestEnv.Messages.Skip(1).Take(3), m => Assert.StartsWith("A set name cannot contain", m));
+                Assert.Equal(new[] { "Discard changes to comparision ?", "Discard changes to comparision ?" }, TestEnv.Messages.Skip(4));
+                Assert.Equal(1, AppMain.CurrentComparisonFile.GetSet(set.ID).KeyColumnCount);
             }
         }
 
@@ -276,7 +280,13 @@ namespace dbCompare.Tests
                 clsDataCompareSet a = TestEnv.NewSet("a"), b = TestEnv.NewSet("b");
                 RunTests.Run(a);
                 string runID = RunTests.RunOf(a).ID;
+                // The list is shown and scrolled sideways, so that each reload below paints it.
+                clsAppSettings.dbCompare_Application_LastRunDate = DateTime.Now.ToString("yyyy-MM-dd");
+                TestEnv.WhenShown<frmRecentFileList>(dialog => dialog.DialogResult = DialogResult.Cancel);
+                form.Show();
+                form.Width = 500;
                 TestEnv.Invoke(form, "usrLoadSets", false, a.ID);
+                Grid(form).CurrentCell = Grid(form)[18, RowOf(form, a.ID)];
                 Select(form, RowOf(form, a.ID), RowOf(form, b.ID));
                 TestEnv.WhenShown<frmRenameGroup>(dialog =>
                 {

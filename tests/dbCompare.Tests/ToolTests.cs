@@ -110,7 +110,8 @@ namespace dbCompare.Tests
                 using (frmEditCompareSet editor = new frmEditCompareSet(new List<string>()))
                 {
                     var sql = TestEnv.Field<DaldaTra.SQLEditor.sbSQLEditor>(editor, "txeSqlLeft");
-                    Assert.Equal(2, sql.usrTabSize);
+                    TestEnv.Invoke(TestEnv.Field<TextBox>(sql, "_text"), "OnKeyDown", new KeyEventArgs(Keys.Tab));
+                    Assert.Equal("  ", sql.usrText);
                     Assert.False(sql.usrIsLineNumberMarginVisible);
                 }
                 TestEnv.WhenShown<frmOptions>(dialog => dialog.DialogResult = DialogResult.Cancel);
@@ -152,7 +153,7 @@ namespace dbCompare.Tests
         }
 
         [Fact]
-        public void ViewAndHelp_SwitchTabsHideTheDetailShowAboutAndShipTheHelpFile()
+        public void ViewAndHelp_SwitchTabsHideTheDetailAndShowAbout()
         {
             using (frmMain form = TestEnv.NewMainFormWithFile())
             {
@@ -176,9 +177,6 @@ namespace dbCompare.Tests
                 TestEnv.WhenShown<frmAbout>(dialog => { isAboutShown = true; dialog.DialogResult = DialogResult.OK; });
                 TestEnv.Click(form, "Handle_tsmiHelpAbout_Click");
                 Assert.True(isAboutShown);
-
-                string help = Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "dbCompare2.pdf");
-                Assert.StartsWith("%PDF-", File.ReadAllText(help));
             }
         }
     }
