@@ -16,11 +16,10 @@ namespace DaldaTra.Controls.sbDataGridView
                 // The columns are made here rather than generated, since Mono generates none for
                 // a byte[] column; that one becomes an unbound image column, to take images.
                 this.AutoGenerateColumns = false;
-                // An edit is ended, the current cell dropped and the grid scrolled back to its first
-                // column first: clearing the columns under the current cell makes Mono move it, and
-                // the program's CurrentCellChanged handler then paints a half-cleared grid, which
+                // The current cell is dropped (which ends any edit) and the grid scrolled back to its
+                // first column first: clearing the columns under the current cell makes Mono move it,
+                // and the program's CurrentCellChanged handler then paints a half-cleared grid, which
                 // Mono paints from the column it was scrolled to. Mono scrolls on a resize only.
-                this.EndEdit();
                 this.CurrentCell = null;
                 if (this.HorizontalScrollBar.Value > 0) { this.HorizontalScrollBar.Value = 0; this.OnResize(System.EventArgs.Empty); }
                 this.Columns.Clear();
