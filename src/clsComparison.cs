@@ -324,9 +324,14 @@ namespace dbCompare
                 Error(string.Format("Right-Side Query Error: {0}", ex.Message));
             }
 
-            // Same early stop for the right side; the left connection stays as it was.
+            // Same early stop for the right side; the left reader and connection are closed too.
             if (IsError || IsCanceled)
             {
+                drLeft.Close();
+                if (clsDb.DatabaseType(_set.LeftConnection) != DatabaseTypeEnum.e_snowflake)
+                {
+                    cnLeft.Close();
+                }
                 if (blnCnRight)
                 {
                     if (clsDb.DatabaseType(_set.RightConnection) != DatabaseTypeEnum.e_snowflake)
@@ -774,7 +779,7 @@ namespace dbCompare
                                                     }
                                                     break;
                                                 case DataCompareSetColumnTypeEnum.Int16:
-                                                    short int16Diff;
+                                                    int int16Diff;
                                                     short int16Left;
                                                     int16Left = 0;
                                                     if (drLeft[i] != DBNull.Value)
@@ -787,9 +792,9 @@ namespace dbCompare
                                                     {
                                                         int16Right = drRight.GetInt16(i);
                                                     }
-                                                    // The result is cast back to short before taking the
-                                                    // absolute value, so wide gaps wrap around.
-                                                    int16Diff = Math.Abs((short)(int16Left - int16Right));
+                                                    // The gap is taken as an int, so values of opposite
+                                                    // sign cannot wrap around.
+                                                    int16Diff = Math.Abs(int16Left - int16Right);
                                                     blnColumnTolerated = (int16Diff <= _set.Columns.Columns[i].ToleranceInt16);
                                                     if (!blnColumnTolerated)
                                                     {
@@ -914,7 +919,7 @@ namespace dbCompare
                                                     _set.Columns.Columns[i].MaxDiffInt64 = Math.Max(_set.Columns.Columns[i].MaxDiffInt64, int64Diff);
                                                     break;
                                                 case DataCompareSetColumnTypeEnum.Int16:
-                                                    short int16Diff;
+                                                    int int16Diff;
                                                     short int16Left;
                                                     int16Left = 0;
                                                     if (drLeft[i] != DBNull.Value)
@@ -927,7 +932,7 @@ namespace dbCompare
                                                     {
                                                         int16Right = drRight.GetInt16(i);
                                                     }
-                                                    int16Diff = Math.Abs((short)(int16Left - int16Right));
+                                                    int16Diff = Math.Abs(int16Left - int16Right);
                                                     _set.Columns.Columns[i].MinDiffInt16 = Math.Min(_set.Columns.Columns[i].MinDiffInt16, int16Diff);
                                                     _set.Columns.Columns[i].MaxDiffInt16 = Math.Max(_set.Columns.Columns[i].MaxDiffInt16, int16Diff);
                                                     break;
@@ -1112,23 +1117,22 @@ namespace dbCompare
                     cnCaptureComparison2.Close();
                 }
                 blnClRunOpen = false;
-                // On cancel the source connections are not closed here.
-                if (!IsCanceled)
+                // The readers are closed and the source connections too, also on cancel.
+                drLeft.Close();
+                drRight.Close();
+                if (blnCnLeft)
                 {
-                    if (blnCnLeft)
+                    // Snowflake connections come from the main form and are not closed here.
+                    if (clsDb.DatabaseType(_set.LeftConnection) != DatabaseTypeEnum.e_snowflake)
                     {
-                        // Snowflake connections come from the main form and are not closed here.
-                        if (clsDb.DatabaseType(_set.LeftConnection) != DatabaseTypeEnum.e_snowflake)
-                        {
-                            cnLeft.Close();
-                        }
+                        cnLeft.Close();
                     }
-                    if (blnCnRight)
+                }
+                if (blnCnRight)
+                {
+                    if (clsDb.DatabaseType(_set.RightConnection) != DatabaseTypeEnum.e_snowflake)
                     {
-                        if (clsDb.DatabaseType(_set.RightConnection) != DatabaseTypeEnum.e_snowflake)
-                        {
-                            cnRight.Close();
-                        }
+                        cnRight.Close();
                     }
                 }
                 cnLeft = null;

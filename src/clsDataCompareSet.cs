@@ -511,6 +511,8 @@ namespace dbCompare
     public void InitializeRunSummaryTable()
     {
       this._runSummaryTable = new DataTable();
+      // The new table stands in for any stored XML, so the getter must not parse that over it.
+      this._isRunSummaryTableLoaded = true;
       this._runSummaryTable.Columns.Add("Name");
       this._runSummaryTable.Columns.Add("Value");
       _runSummaryTable.Columns.Add("Value2");
@@ -951,11 +953,11 @@ namespace dbCompare
       this._origIsDeleted = bool.Parse(dr["set_is_deleted"].ToString());
       this.IsDeleted = this._origIsDeleted;
 
-      // The column table is rebuilt before its XML is kept as the original. ColumnTableAsXML of
-      // the rebuilt table must reproduce that text for IsSetDirty to stay false.
+      // The column table is rebuilt before its XML is kept as the original. The original is the
+      // rebuilt table's XML, so stored text in an older form leaves IsSetDirty false.
       this.ColumnTableLoadFromXML(dr["set_columns"].ToString());
 
-      this._origColumnTableAsXML = dr["set_columns"].ToString();
+      this._origColumnTableAsXML = this.ColumnTableAsXML();
 
       this._origSetComments = dr["set_comments"].ToString();
       this.SetComments = this._origSetComments;

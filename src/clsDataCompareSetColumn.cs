@@ -63,7 +63,7 @@ namespace dbCompare
                 switch (this.DataTypeLeft)
                 {
                     case DataCompareSetColumnTypeEnum.Decimal:
-                        ToleranceDecimal = decimal.Parse(_tolerance);
+                        ToleranceDecimal = decimal.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceDecimal == decimal.Zero)
                         {
                             _tolerance = string.Empty;
@@ -71,7 +71,7 @@ namespace dbCompare
                         }
                         break;
                     case DataCompareSetColumnTypeEnum.Single:
-                        ToleranceSingle = float.Parse(_tolerance);
+                        ToleranceSingle = float.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceSingle == (float)0)
                         {
                             _tolerance = string.Empty;
@@ -79,15 +79,17 @@ namespace dbCompare
                         }
                         break;
                     case DataCompareSetColumnTypeEnum.Double:
-                        ToleranceDouble = double.Parse(_tolerance);
+                        ToleranceDouble = double.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceDouble == (double)0)
                         {
                             _tolerance = string.Empty;
                             _isToleranceDefined = false;
                         }
                         break;
+                    // Whole-number types cut a fractional tolerance to whole units; whole-number
+                    // differences within 1.5 are the same as those within 1.
                     case DataCompareSetColumnTypeEnum.Int16:
-                        ToleranceInt16 = short.Parse(_tolerance);
+                        ToleranceInt16 = (short)decimal.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceInt16 == 0)
                         {
                             _tolerance = string.Empty;
@@ -95,7 +97,7 @@ namespace dbCompare
                         }
                         break;
                     case DataCompareSetColumnTypeEnum.Int32:
-                        ToleranceInt32 = Int32.Parse(_tolerance);
+                        ToleranceInt32 = (Int32)decimal.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceInt32 == 0)
                         {
                             _tolerance = string.Empty;
@@ -103,7 +105,7 @@ namespace dbCompare
                         }
                         break;
                     case DataCompareSetColumnTypeEnum.Int64:
-                        ToleranceInt64 = Int64.Parse(_tolerance);
+                        ToleranceInt64 = (Int64)decimal.Parse(_tolerance, System.Globalization.CultureInfo.InvariantCulture);
                         if (ToleranceInt64 == 0)
                         {
                             _tolerance = string.Empty;
@@ -228,7 +230,7 @@ namespace dbCompare
         public int ApproxMatchCount = 0;
 
         // used for calculating max differences
-        public short MaxDiffInt16 = short.MinValue;
+        public int MaxDiffInt16 = short.MinValue;
         public int MaxDiffInt32 = Int32.MinValue;
         public long MaxDiffInt64 = Int64.MinValue;
         public decimal MaxDiffDecimal = decimal.MinValue;
@@ -306,7 +308,7 @@ namespace dbCompare
         }
 
         // used for calculating min differences
-        public short MinDiffInt16 = short.MaxValue;
+        public int MinDiffInt16 = Int32.MaxValue;
         public int MinDiffInt32 = Int32.MaxValue;
         public long MinDiffInt64 = Int64.MaxValue;
         public decimal MinDiffDecimal = decimal.MaxValue;
@@ -350,7 +352,7 @@ namespace dbCompare
                             return this.MinDiffDouble.ToString();
                         }
                     case DataCompareSetColumnTypeEnum.Int16:
-                        if (this.MinDiffInt16 == short.MaxValue)
+                        if (this.MinDiffInt16 == Int32.MaxValue)
                         {
                             return string.Empty;
                         }

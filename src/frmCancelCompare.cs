@@ -90,8 +90,8 @@ namespace dbCompare
                 // only through the DoEvents calls in the event handlers below.
                 _comparison.Execute();
                 // Setting DialogResult closes the modal dialog and tells the caller how the run
-                // ended.
-                this.DialogResult = DialogResult.OK;
+                // ended; a canceled run keeps the Cancel that the click set.
+                this.DialogResult = _comparison.IsCanceled ? DialogResult.Cancel : DialogResult.OK;
             } catch (Exception ex) {
                 // The failure is reported through the comparison and the dialog closes with
                 // Cancel, so the exception never reaches the caller.

@@ -216,7 +216,9 @@ namespace dbCompare
             //
             // abandmon any changes if user really wants to
             //
-            if (_usrDataCompareSet.KeyColumnCount == (int)this.nudKeyColumnCount.Value
+            if (_usrDataCompareSet.Group == this.cboSetGroup.Text.Trim()
+                && _usrDataCompareSet.Name == this.txtSetName.Text.Trim()
+                && _usrDataCompareSet.KeyColumnCount == (int)this.nudKeyColumnCount.Value
                 && _usrDataCompareSet.IgnoredColumnCount == (int)this.nudIgnoreColumnCount.Value
                 && _usrDataCompareSet.MaxCaptureRows == (int)this.nudCaptureMaxCount.Value
                 && _usrDataCompareSet.IsCaptureMatchingRows == this.chkCaptureMatchingRows.Checked

@@ -362,6 +362,8 @@ namespace dbCompare
                 if (!this.usrAppStateIsSingleSetSelected) return false;
                 // reserve in case flag needed on whether allowed and cell valid
                 if (this._dgvManage.CurrentCell == null) return false;
+                // A grouping row holds no set, so it has no connection.
+                if (this.usrSelectedObject == null) return false;
                 // left connection name or right connection name
                 if (this._dgvManage.CurrentCell.ColumnIndex == 17 || this._dgvManage.CurrentCell.ColumnIndex == 18) return true;
                 return false;
@@ -631,7 +633,7 @@ namespace dbCompare
 
         private void Handle_tsmiEditCopyConnection_Click(object sender, EventArgs e)
         {
-            if (this._dgvManage.CurrentCell == null) return;
+            if (this._dgvManage.CurrentCell == null || this.usrSelectedObject == null) return;
             if (this._dgvManage.CurrentCell.ColumnIndex == 17)
             {
                 // left connection name
@@ -649,7 +651,7 @@ namespace dbCompare
         }
         private void Handle_tsmiEditPasteConnection_Click(object sender, EventArgs e)
         {
-            if (this._dgvManage.CurrentCell == null) return;
+            if (this._dgvManage.CurrentCell == null || this.usrSelectedObject == null) return;
             if (!Clipboard.ContainsText(TextDataFormat.Text)) return;
             string clip = Clipboard.GetText(TextDataFormat.Text);
             if (!clip.StartsWith(CLIPBOARD_CONNECTION_TAG)) return;

@@ -496,18 +496,19 @@ namespace dbCompare
                     if (double.TryParse(l1, out l1asDouble) && double.TryParse(r1, out r1asDouble))
                     {
                         //round back to origina precision
+                        string separator = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
                         int lseen = 0;
-                        if (l1.LastIndexOf('.') > 0)
+                        if (l1.LastIndexOf(separator) > 0)
                         {
-                            // Digits after the last '.' give the decimal places shown, e.g.
-                            // "12.345" has length 6, '.' at index 2, so 6 - 3 = 3 places. A '.' at
-                            // index 0 is not counted, so ".5" counts as 0 places.
-                            lseen = l1.Length - (l1.LastIndexOf('.') + 1);
+                            // Digits after the last decimal separator give the decimal places
+                            // shown, e.g. "12.345" has length 6, '.' at index 2, so 6 - 3 = 3
+                            // places. A '.' at index 0 is not counted, so ".5" counts as 0 places.
+                            lseen = l1.Length - (l1.LastIndexOf(separator) + 1);
                         }
                         int rseen = 0;
-                        if (r1.LastIndexOf('.') > 0)
+                        if (r1.LastIndexOf(separator) > 0)
                         {
-                            rseen = r1.Length - (r1.LastIndexOf('.') + 1);
+                            rseen = r1.Length - (r1.LastIndexOf(separator) + 1);
                         }
                         //round to the larger of the two "precisions"
                         wasMax = Math.Min(Math.Max(lseen, rseen), 15);

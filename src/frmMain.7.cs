@@ -109,13 +109,14 @@ namespace dbCompare
                         double valueRightNumber = 0;
                         if (double.TryParse(valueLeft, out valueLeftNumber) && double.TryParse(valueRight, out valueRightNumber))
                         {
-                            // The rounding precision is the larger count of digits after the '.'
-                            // in either value's text, which removes floating-point noise. Example:
-                            // 1.25 - 1.1 gives 0.15000000000000002, and with 2 decimals it rounds
-                            // to 0.15. A value without a '.' adds no decimals.
+                            // The rounding precision is the larger count of digits after the
+                            // decimal separator in either value's text, at most 15, which removes
+                            // floating-point noise. Example: 1.25 - 1.1 gives 0.15000000000000002,
+                            // and with 2 decimals it rounds to 0.15. A value without a separator
+                            // adds no decimals.
                             int decimals = 0;
-                            int posLeft = valueLeft.IndexOf('.');
-                            int posRight = valueRight.IndexOf('.');
+                            int posLeft = valueLeft.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                            int posRight = valueRight.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                             if (posLeft >= 0)
                             {
                                 decimals = valueLeft.Length - posLeft - 1;
@@ -124,7 +125,7 @@ namespace dbCompare
                             {
                                 decimals = System.Math.Max(decimals, valueRight.Length - posRight - 1);
                             }
-                            row[2] = System.Math.Round(valueLeftNumber - valueRightNumber, decimals, System.MidpointRounding.AwayFromZero);
+                            row[2] = System.Math.Round(valueLeftNumber - valueRightNumber, System.Math.Min(decimals, 15), System.MidpointRounding.AwayFromZero);
                         }
                     }
                 }
@@ -173,11 +174,11 @@ namespace dbCompare
                 {
                     // The left value of the second leading row decides the colouring. With "o",
                     // one whole side is greyed and the other shown in blue, depending on whether
-                    // the right value of the fourth row is empty. With "x", differences are marked
+                    // the right value of the third row, the first key column, is empty. With "x", differences are marked
                     // per field as in the unsynced branch below.
                     if (_dgvCompareDetailBottom[1, 1].Value.Equals("o"))
                     {
-                        if (_dgvCompareDetailBottom.Rows.Count > 2 && _dgvCompareDetailBottom.Rows[3].Cells[3].Value.ToString() == string.Empty)
+                        if (_dgvCompareDetailBottom.Rows.Count > 2 && _dgvCompareDetailBottom.Rows[2].Cells[3].Value.ToString() == string.Empty)
                         {
                             _dgvCompareDetailBottom.Columns[0].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
                             _dgvCompareDetailBottom.Columns[1].DefaultCellStyle.ForeColor = System.Drawing.Color.Blue;
@@ -447,9 +448,8 @@ namespace dbCompare
             // ***** Get Temp File Name ***********
             string fileName = string.Format("{0} @ {1}", usrSelectedResult.Name, usrSelectedResult.RunTs.Replace(':', '-'));
 
-            // The invalid characters are placed inside a regex character class as literal text,
-            // unescaped.
-            string invalids = "[" + string.Join("", System.IO.Path.GetInvalidFileNameChars()) + "]";
+            // The invalid characters are escaped and placed inside a regex character class.
+            string invalids = "[" + System.Text.RegularExpressions.Regex.Escape(string.Join("", System.IO.Path.GetInvalidFileNameChars())) + "]";
             System.Text.RegularExpressions.Regex regex = new System.Text.RegularExpressions.Regex(invalids, System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
             fileName = regex.Replace(fileName, "");
             using (SaveFileDialog dlg = new SaveFileDialog())

@@ -797,10 +797,10 @@ namespace dbCompare
             // save dialog.
             string sFileName = string.Format("{0} @ {1}", usrSelectedResult.Name, usrSelectedResult.RunTs.Replace(':', '-'));
 
-            // Builds a character class such as "[...]" from every invalid file-name character so
-            // that a single Regex.Replace strips them all.
+            // Builds a character class such as "[...]" from every invalid file-name character,
+            // escaped, so that a single Regex.Replace strips them all.
             String sInvalid = "[";
-            foreach (char item in Path.GetInvalidFileNameChars()) { sInvalid += item.ToString(); }
+            foreach (char item in Path.GetInvalidFileNameChars()) { sInvalid += System.Text.RegularExpressions.Regex.Escape(item.ToString()); }
             sInvalid += "]";
 
             System.Text.RegularExpressions.Regex oRegex = new System.Text.RegularExpressions.Regex(sInvalid, System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.Singleline | System.Text.RegularExpressions.RegexOptions.CultureInvariant);

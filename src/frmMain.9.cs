@@ -287,6 +287,20 @@ namespace dbCompare
             //show the dialog
             if (_dialogSetFilter.ShowDialog(this) != DialogResult.OK) return;
 
+            // An invalid pattern is refused before any filter field changes, so the list keeps
+            // its filter and label.
+            try
+                {
+                new Regex(_dialogSetFilter.usrSetFilterName);
+                new Regex(_dialogSetFilter.usrSetFilterConnection);
+                new Regex(_dialogSetFilter.usrSetFilterSQL);
+                }
+            catch (ArgumentException ex)
+                {
+                AppMain.AppMessageBoxError(ex.Message);
+                return;
+                }
+
             //initialize
             var mySql = string.Empty;
 
@@ -294,8 +308,7 @@ namespace dbCompare
             if (_dialogSetFilter.usrSetFilterName.Length > 0)
                 {
                 // The filter text is compiled as a case-insensitive regex, and this field is what
-                // the reload uses. An invalid pattern throws ArgumentException here. Any filters
-                // assigned earlier in this handler stay as they were set.
+                // the reload uses. The check above has already refused an invalid pattern.
                 _regexSetFilterName = new Regex(_dialogSetFilter.usrSetFilterName, RegexOptions.IgnoreCase);
                 // This text feeds only the filter label below. It is not sent to the database
                 // here.

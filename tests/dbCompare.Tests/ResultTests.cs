@@ -13,11 +13,12 @@ namespace dbCompare.Tests
     public class ResultTests
     {
         /// <summary>The main form with one run of the test set selected and loaded in the Results tab.</summary>
-        private static frmMain ShowResult(out clsDataCompareSet run)
+        private static frmMain ShowResult(out clsDataCompareSet run, Action<clsDataCompareSet> change = null)
         {
             frmMain form = TestEnv.NewMainFormWithFile();
             clsDataCompareSet set = TestEnv.NewSet("result");
             set.IsCaptureMatchingRows = true;
+            change?.Invoke(set);
             RunTests.Run(set);
             run = RunTests.RunOf(set);
             TestEnv.Invoke(form, "usrLoadSets", false, run.ID);
@@ -125,6 +126,22 @@ namespace dbCompare.Tests
                 Assert.False(TestEnv.Field<bool>(form, "_isResultsBottomSideBySide"));
                 DataTable bottom = (DataTable)TestEnv.Field<DataGridView>(form, "_dgvCompareDetailBottom").DataSource;
                 Assert.NotNull(bottom);
+            }
+        }
+
+        [Fact]
+        public void BottomDetail_SideBySideColoursTheOrphansSideOfAKeyOnlySet()
+        {
+            clsDataCompareSet run;
+            using (frmMain form = ShowResult(out run, set => { set.LeftSQL = "select id from t_left order by id"; set.RightSQL = "select id from t_right order by id"; }))
+            {
+                Assert.Equal("o:4", Shown(form)[3]);
+                Left(form).CurrentCell = Left(form)[2, 3];
+                TestEnv.Invoke(form, "usrRefreshCompareDetailBottom");
+                DataGridView bottom = TestEnv.Field<DataGridView>(form, "_dgvCompareDetailBottom");
+                Assert.Equal(3, bottom.RowCount);
+                Assert.Equal(System.Drawing.Color.Blue, bottom.Columns[1].DefaultCellStyle.ForeColor);
+                Assert.Equal(System.Drawing.Color.DarkGray, bottom.Columns[3].DefaultCellStyle.ForeColor);
             }
         }
 

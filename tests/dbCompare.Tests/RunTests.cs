@@ -15,6 +15,9 @@ namespace dbCompare.Tests
     {
         private const string Snowflake = "Driver={SnowflakeDSIIDriver};Server=127.0.0.1;Port=5432;Database=dbcompare;Uid=dbcompare;Pwd=dbcompare;";
 
+        /// <summary>What the last Run's frmCancelCompare closed with.</summary>
+        internal static DialogResult LastDialogResult;
+
         /// <summary>Runs a set as frmMain.usrDataCompareStart does once frmSelectSets is closed.</summary>
         internal static clsComparison Run(clsDataCompareSet set, Action<clsDataCompareSet> changeRun = null)
         {
@@ -31,7 +34,7 @@ namespace dbCompare.Tests
             run.PrepareCompare();
             changeRun?.Invoke(run);
             clsComparison comparison = new clsComparison(run, AppMain.CurrentComparisonFile);
-            using (frmCancelCompare dialog = new frmCancelCompare(comparison, "test")) dialog.ShowDialog();
+            using (frmCancelCompare dialog = new frmCancelCompare(comparison, "test")) LastDialogResult = dialog.ShowDialog();
             TestEnv.ThrowDialogError();
             return comparison;
         }
@@ -135,6 +138,27 @@ namespace dbCompare.Tests
             }
         }
 
+        [Theory]
+        [InlineData("de-DE", "amount as amount__TOL_0x05", "amount", new[] { "2", "1", "1" })]
+        [InlineData("en-US", "cast(amount as bigint) as amount__TOL_1x5", "cast(amount as signed) as amount", new[] { "3", "1", "0" })]
+        public void Tolerance_AFractionalSuffixHoldsUnderACommaCultureAndOnWholeNumbers(string culture, string leftAmount, string rightAmount, string[] exactApproxDifferent)
+        {
+            System.Globalization.CultureInfo was = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(culture);
+            try
+            {
+                using (frmMain form = TestEnv.NewMainFormWithFile())
+                {
+                    clsDataCompareSet set = TestEnv.NewSet("fractional tolerance");
+                    set.LeftSQL = "select id, name, " + leftAmount + " from t_left order by id";
+                    set.RightSQL = "select id, name, " + rightAmount + " from t_right order by id";
+                    Run(set);
+                    Assert.Equal(exactApproxDifferent, Counts(RunOf(set)).Take(3).ToArray());
+                }
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = was; }
+        }
+
         [Fact]
         public void CompareAsString_ComparesTheTextOfMismatchedTypes()
         {
@@ -192,6 +216,7 @@ namespace dbCompare.Tests
                 Assert.Equal("Error", saved.RunStatus);
                 Assert.Contains("Right-Side Query Error", saved.RunErrorMsg);
                 Assert.Contains("no_such_table", saved.RunErrorMsg);
+                Assert.NotNull(saved.RunSummaryTable);
             }
         }
 
@@ -206,6 +231,7 @@ namespace dbCompare.Tests
                     dialog => TestEnv.Field<Button>(dialog, "btnCancel").Enabled);
                 clsComparison comparison = Run(set);
                 Assert.True(comparison.IsCanceled);
+                Assert.Equal(DialogResult.Cancel, LastDialogResult);
                 Assert.Equal("Canceled", RunOf(set).RunStatus);
             }
         }

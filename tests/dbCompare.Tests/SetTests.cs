@@ -253,6 +253,7 @@ namespace dbCompare.Tests
                 clsDataCompareSet first = TestEnv.NewSet("first");
                 clsDataCompareSet second = TestEnv.NewSet("second");
                 second.LeftConnection = "Data Source=/tmp/other.sqlite";
+                second.Group = "g";
                 second.SaveSet();
                 TestEnv.Invoke(form, "usrLoadSets", false, first.ID);
                 Select(form, RowOf(form, first.ID));
@@ -269,6 +270,16 @@ namespace dbCompare.Tests
                 TestEnv.Invoke(form, "Handle_tsmiEditPasteConnection_Click", null, EventArgs.Empty);
                 Assert.Equal(TestEnv.PostgreSql, AppMain.CurrentComparisonFile.GetSet(second.ID).LeftConnection);
                 Assert.Equal("dbcompare@127.0.0.1", grid.CurrentCell.Value);
+
+                // A grouping row holds no set: the Edit menu offers no connection to copy or paste.
+                grid.CurrentCell = grid[17, grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[5].Value.ToString() == "GROUP").Index];
+                form.ActiveControl = grid;
+                TestEnv.Invoke(form, "Handle_tsmiEdit_DropDownOpening", null, EventArgs.Empty);
+                Assert.False(TestEnv.Field<ToolStripMenuItem>(form, "tsmiEditCopyConnection").Enabled);
+                Assert.False(TestEnv.Field<ToolStripMenuItem>(form, "tsmiEditPasteConnection").Enabled);
+                TestEnv.Invoke(form, "Handle_tsmiEditCopyConnection_Click", null, EventArgs.Empty);
+                TestEnv.Invoke(form, "Handle_tsmiEditPasteConnection_Click", null, EventArgs.Empty);
+                Assert.Equal(TestEnv.PostgreSql, AppMain.CurrentComparisonFile.GetSet(second.ID).LeftConnection);
             }
         }
 

@@ -144,6 +144,18 @@ namespace dbCompare.Tests
                     TestEnv.Click(form, "Handle_tsbNavFilter_Click");
                     Assert.Equal(filter.Item5, Listed(form).OrderBy(n => n).ToArray());
                 }
+                // An invalid pattern is refused and changes no part of the filter.
+                TestEnv.WhenShown<frmSetFilter>(dialog =>
+                {
+                    TestEnv.Field<TextBox>(dialog, "txtSetFilterName").Text = "^be";
+                    TestEnv.Field<TextBox>(dialog, "txtSetFilterSQL").Text = "(";
+                    dialog.DialogResult = DialogResult.OK;
+                });
+                TestEnv.AnswerMessage(DialogResult.OK);
+                TestEnv.Click(form, "Handle_tsbNavFilter_Click");
+                Assert.Contains("(", TestEnv.Messages.Last());
+                TestEnv.Click(form, "Handle_tsmiFileReload_Click");
+                Assert.Equal(new[] { "Alpha", "alpha gone" }, Listed(form).OrderBy(n => n).ToArray());
                 Assert.Equal("filter: ( [name] = '^al' ) and ( [deleted] = true )", TestEnv.Field<Label>(form, "lblNavigatorFilter").Text);
 
                 TestEnv.Click(form, "Handle_tsbNavUnfilter_Click");
