@@ -174,8 +174,8 @@ namespace dbCompare
                 {
                     // The left value of the second leading row decides the colouring. With "o",
                     // one whole side is greyed and the other shown in blue, depending on whether
-                    // the right value of the third row, the first key column, is empty. With "x", differences are marked
-                    // per field as in the unsynced branch below.
+                    // the right value of the third row, the first key column, is empty. With "x",
+                    // differences are marked per field as in the unsynced branch below.
                     if (_dgvCompareDetailBottom[1, 1].Value.Equals("o"))
                     {
                         if (_dgvCompareDetailBottom.Rows.Count > 2 && _dgvCompareDetailBottom.Rows[2].Cells[3].Value.ToString() == string.Empty)
