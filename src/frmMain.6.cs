@@ -510,9 +510,10 @@ namespace dbCompare
                         {
                             rseen = r1.Length - (r1.LastIndexOf(separator) + 1);
                         }
-                        //round to the larger of the two "precisions"
+                        //round to the larger of the two "precisions"; text with an exponent shows no such
+                        //precision, so its difference is not rounded
                         wasMax = Math.Min(Math.Max(lseen, rseen), 15);
-                        double diff = Math.Round(l1asDouble - r1asDouble, wasMax, MidpointRounding.AwayFromZero);
+                        double diff = (l1 + r1).ToUpperInvariant().Contains("E") ? l1asDouble - r1asDouble : Math.Round(l1asDouble - r1asDouble, wasMax, MidpointRounding.AwayFromZero);
 
                         // A difference that rounds to zero is stored as DBNull, so the middle grid
                         // shows an empty cell and not 0.

@@ -113,7 +113,7 @@ namespace dbCompare
                             // decimal separator in either value's text, at most 15, which removes
                             // floating-point noise. Example: 1.25 - 1.1 gives 0.15000000000000002,
                             // and with 2 decimals it rounds to 0.15. A value without a separator
-                            // adds no decimals.
+                            // adds no decimals. A difference of values with an exponent is not rounded.
                             int decimals = 0;
                             int posLeft = valueLeft.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
                             int posRight = valueRight.IndexOf(System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
@@ -125,7 +125,7 @@ namespace dbCompare
                             {
                                 decimals = System.Math.Max(decimals, valueRight.Length - posRight - 1);
                             }
-                            row[2] = System.Math.Round(valueLeftNumber - valueRightNumber, System.Math.Min(decimals, 15), System.MidpointRounding.AwayFromZero);
+                            row[2] = (valueLeft + valueRight).ToUpperInvariant().Contains("E") ? valueLeftNumber - valueRightNumber : System.Math.Round(valueLeftNumber - valueRightNumber, System.Math.Min(decimals, 15), System.MidpointRounding.AwayFromZero);
                         }
                     }
                 }
