@@ -191,8 +191,8 @@ namespace dbCompare
             tmpIndex = usrLoadFormatDetermineImageIndex(_dgvManage.CurrentRow, usrSelectedResult);
 
             //update self
-            _dgvManage.CurrentRow.Cells[2].Value = imgSets.Images[tmpIndex];
-            _dgvManage.CurrentRow.Cells[3].Value = tmpIndex;
+            _dgvManage.CurrentRow.Cells[_COL_MANAGE_IMAGE].Value = imgSets.Images[tmpIndex];
+            _dgvManage.CurrentRow.Cells[_COL_MANAGE_RESULT_IMAGE_INDEX].Value = tmpIndex;
             
             //update parent
             tmpParentID = usrSelectedResult.RunParentSetID;
@@ -201,7 +201,7 @@ namespace dbCompare
             int tmpSiblingIndex = _dgvManage.CurrentRow.Index + 1;
             // If the next row has the same parent, this row is not the last member, and the parent
             // row is left unchanged.
-            if (tmpSiblingIndex < _dgvManage.RowCount && _dgvManage[6, tmpSiblingIndex].Value.ToString() == tmpParentID)
+            if (tmpSiblingIndex < _dgvManage.RowCount && _dgvManage[_COL_MANAGE_RUN_PARENT_SET_ID, tmpSiblingIndex].Value.ToString() == tmpParentID)
                 tmpUpdate = false;
             if (tmpUpdate)
                 {
@@ -209,9 +209,9 @@ namespace dbCompare
                 // stops at the first match. If no row matches, nothing changes.
                 for (int i = _dgvManage.CurrentRow.Index - 1; i >= 0; i--)
                     {
-                    if (_dgvManage[5, i].Value.ToString() == tmpParentID)
+                    if (_dgvManage[_COL_MANAGE_SET_ID, i].Value.ToString() == tmpParentID)
                         {
-                        _dgvManage[3, i].Value = tmpIndex;
+                        _dgvManage[_COL_MANAGE_RESULT_IMAGE_INDEX, i].Value = tmpIndex;
                         return;
                         }
                     }

@@ -23,24 +23,24 @@ namespace dbCompare
 
             // Columns 10 to 14 hold counts, which are right-aligned in both header and body so the
             // digits line up.
-            _dgvManage.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[12].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[13].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[14].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_MATCH_EXACT_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_MATCH_APPROX_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_DIFF_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_LEFT_ORPHAN_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_RIGHT_ORPHAN_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-            _dgvManage.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[12].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[13].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-            _dgvManage.Columns[14].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_MATCH_EXACT_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_MATCH_APPROX_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_DIFF_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_LEFT_ORPHAN_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+            _dgvManage.Columns[_COL_MANAGE_RIGHT_ORPHAN_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 
             for (int r = 0; r <_dgvManage.RowCount; r++)
             {
                 DataGridViewRow row = _dgvManage.Rows[r];
                 // Cell 5 holds the set ID, and it must be a key in _sets. A row whose ID is
                 // missing from the dictionary throws KeyNotFoundException.
-                clsDataCompareSet set = _sets[row.Cells[5].Value.ToString()];
+                clsDataCompareSet set = _sets[row.Cells[_COL_MANAGE_SET_ID].Value.ToString()];
                 if (set.IsRun == false)
                 {
                     if (set.IsDeleted)
@@ -51,7 +51,7 @@ namespace dbCompare
                     {
                         row.DefaultCellStyle.ForeColor = this._COLOR_CLEARED;
                     }
-                    row.Cells[2].Value = imgApp.Images[0];
+                    row.Cells[_COL_MANAGE_IMAGE].Value = imgApp.Images[_ICO_NOTHING];
 
                     //get the number of result runs (versions)
                     int run_versions = 0;
@@ -64,7 +64,7 @@ namespace dbCompare
                     //check rows below for run versions and get the actual run number from the fetched data
                     for (int r2prior = r + 1; r2prior < _dgvManage.RowCount; r2prior++) //note that r + 1 gets us to the row below this one we are processing, NOT the one above it in the dgv we are checking
                     {
-                        clsDataCompareSet setPrior = _sets[_dgvManage.Rows[r2prior].Cells[5].Value.ToString()];
+                        clsDataCompareSet setPrior = _sets[_dgvManage.Rows[r2prior].Cells[_COL_MANAGE_SET_ID].Value.ToString()];
                         if (setPrior.IsRun == false)
                         {
                             break; //prior set is not a set result row
@@ -99,13 +99,13 @@ namespace dbCompare
                     //update each result for this set with the most current version information
                     for (int r2next = r + 1; r2next < _dgvManage.RowCount; r2next++)
                     {
-                        clsDataCompareSet nextSet = _sets[_dgvManage.Rows[r2next].Cells[5].Value.ToString()];
+                        clsDataCompareSet nextSet = _sets[_dgvManage.Rows[r2next].Cells[_COL_MANAGE_SET_ID].Value.ToString()];
                         if (nextSet.IsRun == false)
                         {
                             break; //prior set is not a set result row
                         }
                         this_textsql = nextSet.VersionStringSQL;
-                        _dgvManage.Rows[r2next].Cells[8].Value = "v" + 
+                        _dgvManage.Rows[r2next].Cells[_COL_MANAGE_VERSION].Value = "v" + 
                             (result_textsql_list.IndexOf(this_textsql) + 1).ToString();
                     }
 
@@ -113,14 +113,14 @@ namespace dbCompare
                     this_textsql = set.VersionStringSQL;
                     // Because the set's current SQL is always in the list, IndexOf never returns
                     // -1 here, so "v0" cannot appear.
-                    row.Cells[8].Value = "v" + 
+                    row.Cells[_COL_MANAGE_VERSION].Value = "v" + 
                         (result_textsql_list.IndexOf(this_textsql) + 1).ToString(); ;
                     // Cell 0 shows "-" for every set row whether or not it has results. Cell 1 is
                     // written only when at least one run row follows.
-                    row.Cells[0].Value = "-";
+                    row.Cells[_COL_MANAGE_TOGGLE].Value = SET_RESULTS_COLLAPSE_CHAR;
                     if (run_versions > 0)
                     {
-                        row.Cells[1].Value = run_versions.ToString();
+                        row.Cells[_COL_MANAGE_RESULT_COUNT].Value = run_versions.ToString();
                     }
                 }
                 else //otherwise run status for this set
@@ -137,61 +137,61 @@ namespace dbCompare
                     {
                         // Only live results get the result colours. For deleted or cleared rows,
                         // the whole-row colour set above applies.
-                        row.Cells[7].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        row.Cells[8].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        row.Cells[15].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        row.Cells[16].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        row.Cells[17].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        row.Cells[18].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_NAME].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_VERSION].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_KEY_IGNORE].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_CAPTURE].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_LEFT_CONNECT_NAME].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        row.Cells[_COL_MANAGE_RIGHT_CONNECT_NAME].Style.ForeColor = this._COLOR_RESULT_TEXT;
                         // Count cells are compared as text against "0". A cell with a null value
                         // throws on ToString, and a value formatted like "0.0" would count as
                         // non-zero.
-                        if (row.Cells[10].Value.ToString().Equals("0"))
+                        if (row.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Value.ToString().Equals("0"))
                         {
-                            row.Cells[10].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                            row.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = this._COLOR_RESULT_TEXT;
                         }
                         else
                         {
                             // Non-zero counts take the colour for their category. Both orphan
                             // columns, 13 and 14, share one colour.
-                            row.Cells[10].Style.ForeColor = this._COLOR_MATCH_EXACT;
+                            row.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = this._COLOR_MATCH_EXACT;
                         }
-                        if (row.Cells[11].Value.ToString().Equals("0"))
+                        if (row.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Value.ToString().Equals("0"))
                         {
-                            row.Cells[11].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        }
-                        else
-                        {
-                            row.Cells[11].Style.ForeColor = this._COLOR_MATCH_APPROX;
-                        }
-                        if (row.Cells[12].Value.ToString().Equals("0"))
-                        {
-                            row.Cells[12].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                            row.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = this._COLOR_RESULT_TEXT;
                         }
                         else
                         {
-                            row.Cells[12].Style.ForeColor = this._COLOR_DIFFERENCE;
+                            row.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = this._COLOR_MATCH_APPROX;
                         }
-                        if (row.Cells[13].Value.ToString().Equals("0"))
+                        if (row.Cells[_COL_MANAGE_DIFF_ROWS].Value.ToString().Equals("0"))
                         {
-                            row.Cells[13].Style.ForeColor = this._COLOR_RESULT_TEXT;
-                        }
-                        else
-                        {
-                            row.Cells[13].Style.ForeColor = this._COLOR_ORPHAN;
-                        }
-                        if (row.Cells[14].Value.ToString().Equals("0"))
-                        {
-                            row.Cells[14].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                            row.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = this._COLOR_RESULT_TEXT;
                         }
                         else
                         {
-                            row.Cells[14].Style.ForeColor = this._COLOR_ORPHAN;
+                            row.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = this._COLOR_DIFFERENCE;
+                        }
+                        if (row.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value.ToString().Equals("0"))
+                        {
+                            row.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        }
+                        else
+                        {
+                            row.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = this._COLOR_ORPHAN;
+                        }
+                        if (row.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value.ToString().Equals("0"))
+                        {
+                            row.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = this._COLOR_RESULT_TEXT;
+                        }
+                        else
+                        {
+                            row.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = this._COLOR_ORPHAN;
                         }
                     }
 
                     //get the image to display for the run
-                    System.Drawing.Image result_image = this.imgApp.Images[0];
+                    System.Drawing.Image result_image = this.imgApp.Images[_ICO_NOTHING];
                     // Any status other than exactly "Succeeded" (the comparison is case-sensitive)
                     // uses the error/canceled images. In that case the counts in cells 12–14 are
                     // not examined.
@@ -202,10 +202,10 @@ namespace dbCompare
                                 // These numbered image indexes must match the order of the images
                                 // in imgSets. Inserting or reordering images there changes what
                                 // every result row shows.
-                                result_image = this.imgSets.Images[15];
+                                result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_FAIL];
                                 break;
                             case ResultRunPassFailEnum.Pass:
-                                result_image = this.imgSets.Images[10];
+                                result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_PASS];
                                 break;
                             case ResultRunPassFailEnum.Provisional:
                                 result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_PROVISIONAL];
@@ -214,7 +214,7 @@ namespace dbCompare
                                 result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR_REVIEW];
                                 break;
                             default:
-                                result_image = this.imgSets.Images[5];
+                                result_image = this.imgSets.Images[_ICO_SET_CANCELED_OR_ERROR];
                                 break;
                         }
                     }
@@ -223,9 +223,9 @@ namespace dbCompare
                         // Only the difference count (cell 12) and the two orphan counts (cells 13
                         // and 14) choose the image. The match counts in cells 10 and 11 only
                         // affect text colour.
-                        bool has_difference = (row.Cells[12].Value.ToString() != "0");
-                        bool has_orphan = (row.Cells[13].Value.ToString() != "0" ||
-                            row.Cells[14].Value.ToString() != "0");
+                        bool has_difference = (row.Cells[_COL_MANAGE_DIFF_ROWS].Value.ToString() != "0");
+                        bool has_orphan = (row.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value.ToString() != "0" ||
+                            row.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value.ToString() != "0");
                         // The non-short-circuit & works the same as && here, because both operands
                         // are already computed bools.
                         if (has_difference & has_orphan)
@@ -233,10 +233,10 @@ namespace dbCompare
                             switch (set.RunPassFail)
                             {
                                 case ResultRunPassFailEnum.Fail:
-                                    result_image = this.imgSets.Images[4];
+                                    result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN];
                                     break;
                                 case ResultRunPassFailEnum.Pass:
-                                    result_image = this.imgSets.Images[9];
+                                    result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN_PASS];
                                     break;
                                 case ResultRunPassFailEnum.Provisional:
                                     result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN_PROVISIONAL];
@@ -245,7 +245,7 @@ namespace dbCompare
                                     result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN_REVIEW];
                                     break;
                                 default:
-                                    result_image = this.imgSets.Images[4];
+                                    result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_ORPHAN];
                                     break;
                             }
                         }
@@ -256,19 +256,19 @@ namespace dbCompare
                                 switch (set.RunPassFail)
                                 {
                                     case ResultRunPassFailEnum.Fail:
-                                        result_image = this.imgSets.Images[11];
+                                        result_image = this.imgSets.Images[_ICO_SET_MATCH_FAIL];
                                         break;
                                     case ResultRunPassFailEnum.Pass:
-                                        result_image = this.imgSets.Images[6];
+                                        result_image = this.imgSets.Images[_ICO_SET_MATCH_PASS];
                                         break;
                                     case ResultRunPassFailEnum.Provisional:
-                                        result_image = this.imgSets.Images[16];
+                                        result_image = this.imgSets.Images[_ICO_SET_MATCH_PROVISIONAL];
                                         break;
                                     case ResultRunPassFailEnum.Review:
                                         result_image = this.imgSets.Images[_ICO_SET_MATCH_REVIEW];
                                         break;
                                     default:
-                                        result_image = this.imgSets.Images[1];
+                                        result_image = this.imgSets.Images[_ICO_SET_MATCH];
                                         break;
                                 }
                             }
@@ -279,19 +279,19 @@ namespace dbCompare
                                     switch (set.RunPassFail)
                                     {
                                         case ResultRunPassFailEnum.Fail:
-                                            result_image = this.imgSets.Images[2];
+                                            result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE];
                                             break;
                                         case ResultRunPassFailEnum.Pass:
-                                            result_image = this.imgSets.Images[7];
+                                            result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_PASS];
                                             break;
                                         case ResultRunPassFailEnum.Provisional:
-                                            result_image = this.imgSets.Images[17];
+                                            result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_PROVISIONAL];
                                             break;
                                         case ResultRunPassFailEnum.Review:
                                             result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE_REVIEW];
                                             break;
                                         default:
-                                            result_image = this.imgSets.Images[2];
+                                            result_image = this.imgSets.Images[_ICO_SET_DIFFERENCE];
                                             break;
                                     }
                                 }
@@ -305,19 +305,19 @@ namespace dbCompare
                                         switch (set.RunPassFail)
                                         {
                                             case ResultRunPassFailEnum.Fail:
-                                                result_image = this.imgSets.Images[3];
+                                                result_image = this.imgSets.Images[_ICO_SET_ORPHAN];
                                                 break;
                                             case ResultRunPassFailEnum.Pass:
-                                                result_image = this.imgSets.Images[8];
+                                                result_image = this.imgSets.Images[_ICO_SET_ORPHAN_PASS];
                                                 break;
                                             case ResultRunPassFailEnum.Provisional:
-                                                result_image = this.imgSets.Images[18];
+                                                result_image = this.imgSets.Images[_ICO_SET_ORPHAN_PROVISIONAL];
                                                 break;
                                             case ResultRunPassFailEnum.Review:
                                                 result_image = this.imgSets.Images[_ICO_SET_ORPHAN_REVIEW];
                                                 break;
                                             default:
-                                                result_image = this.imgSets.Images[3];
+                                                result_image = this.imgSets.Images[_ICO_SET_ORPHAN];
                                                 break;
                                         }
                                     }
@@ -325,7 +325,7 @@ namespace dbCompare
                             }
                         }
                     }
-                    row.Cells[2].Value = result_image;
+                    row.Cells[_COL_MANAGE_IMAGE].Value = result_image;
                 }
                 // The shading toggles each time SortID changes from the row above. Consecutive
                 // rows with the same SortID are shaded together, and this only works when the grid
@@ -453,8 +453,8 @@ namespace dbCompare
                 return; //fail silently
             }
 
-            usrDeleteSet(_dgvManage.CurrentRow.Cells[5].Value.ToString(),
-                _dgvManage.CurrentRow.Cells[6].Value.ToString());
+            usrDeleteSet(_dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString(),
+                _dgvManage.CurrentRow.Cells[_COL_MANAGE_RUN_PARENT_SET_ID].Value.ToString());
         }
 
         /// <summary>
@@ -535,13 +535,13 @@ namespace dbCompare
             // assumed to survive the operation. When the selection starts at row 0 there is no
             // such row, and the default reload is used.
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0)) {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
             foreach (int rowindex in selected_rowindexes)
             {
-                string collection_id = _dgvManage[5, rowindex].Value.ToString();
+                string collection_id = _dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString();
                 // Group header rows have the literal ID "group" in cell 5 (compared ignoring
                 // case). They are skipped because they are not sets.
                 if (collection_id.ToLower() != "group")
@@ -554,8 +554,8 @@ namespace dbCompare
             // That way the confirmation count matches what will actually be deleted.
             foreach (DataGridViewRow row in _dgvManage.Rows)
             {
-                string setid = row.Cells[5].Value.ToString();
-                string runparentid = row.Cells[6].Value.ToString();
+                string setid = row.Cells[_COL_MANAGE_SET_ID].Value.ToString();
+                string runparentid = row.Cells[_COL_MANAGE_RUN_PARENT_SET_ID].Value.ToString();
                 if ((runparentid.Length > 0) && (selected_setids.Contains(runparentid)) && (!selected_setids.Contains(setid))) {
                     selected_setids.Add(setid);
                 }
@@ -613,14 +613,14 @@ namespace dbCompare
             string parent_setid = null;
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0))
             {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
             string collection_id;
             foreach (int rowindex in selected_rowindexes)
             {
-                collection_id = _dgvManage[5, rowindex].Value.ToString();
+                collection_id = _dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString();
                 if ((collection_id.ToLower() != "group") && (_sets[collection_id].IsRun == false))
                 {
                     selected_setids.Add(collection_id);
@@ -698,14 +698,14 @@ namespace dbCompare
             string parent_setid = null;
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0))
             {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
             string collection_id;
             foreach (int rowindex in selected_rowindexes)
             {
-                collection_id = _dgvManage[5, rowindex].Value.ToString();
+                collection_id = _dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString();
                 if ((collection_id.ToLower() != "group") && (_sets[collection_id].IsRun == false))
                 {
                     selected_setids.Add(collection_id);
@@ -900,13 +900,13 @@ namespace dbCompare
             string parent_setid = null;
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0))
             {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
             foreach (int rowindex in selected_rowindexes)
             {
-                string collection_id = _dgvManage[5, rowindex].Value.ToString();
+                string collection_id = _dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString();
                 if (collection_id.ToLower() != "group")
                 {
                     selected_setids.Add(collection_id);
@@ -915,8 +915,8 @@ namespace dbCompare
 
             foreach (DataGridViewRow row in _dgvManage.Rows)
             {
-                string setid = row.Cells[5].Value.ToString();
-                string runparentid = row.Cells[6].Value.ToString();
+                string setid = row.Cells[_COL_MANAGE_SET_ID].Value.ToString();
+                string runparentid = row.Cells[_COL_MANAGE_RUN_PARENT_SET_ID].Value.ToString();
                 if ((runparentid.Length > 0) && (selected_setids.Contains(runparentid)) && (!selected_setids.Contains(setid)))
                 {
                     selected_setids.Add(setid);
@@ -975,14 +975,14 @@ namespace dbCompare
             string parent_setid = null;
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0))
             {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
             string collection_id;
             foreach (int rowindex in selected_rowindexes)
             {
-                collection_id = _dgvManage[5, rowindex].Value.ToString();
+                collection_id = _dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString();
                 if ((collection_id.ToLower() != "group") && (_sets[collection_id].IsRun == false))
                 {
                     selected_setids.Add(collection_id);
@@ -1099,7 +1099,7 @@ namespace dbCompare
             string parent_setid = null;
             if ((selected_rowindex_min != Int32.MaxValue) && ((selected_rowindex_min - 1) >= 0))
             {
-                parent_setid = _dgvManage[5, selected_rowindex_min - 1].Value.ToString();
+                parent_setid = _dgvManage[_COL_MANAGE_SET_ID, selected_rowindex_min - 1].Value.ToString();
             }
 
             List<string> selected_setids = new List<string>();
@@ -1108,9 +1108,9 @@ namespace dbCompare
                 // Only rows with an empty parent ID in cell 6 are grouped. Result rows are
                 // skipped, while group header rows, if they also have an empty parent, still pass
                 // this check.
-                if (_dgvManage[6, rowindex].Value.ToString() == string.Empty)
+                if (_dgvManage[_COL_MANAGE_RUN_PARENT_SET_ID, rowindex].Value.ToString() == string.Empty)
                 {
-                    selected_setids.Add(_dgvManage[5, rowindex].Value.ToString());
+                    selected_setids.Add(_dgvManage[_COL_MANAGE_SET_ID, rowindex].Value.ToString());
                 }
             }
 

@@ -99,7 +99,7 @@ namespace dbCompare {
 		}
 
 		private void Handle_dgvManage_CellMouseClick(Object sender, DataGridViewCellMouseEventArgs e) {
-			if(e.ColumnIndex != 0)
+			if(e.ColumnIndex != _COL_MANAGE_TOGGLE)
 				return;
 			
 			if(!usrAppStateIsSelectedSet)
@@ -115,7 +115,7 @@ namespace dbCompare {
 			// Finds the first grid row whose column 5 matches setID. If none matches, the toggle
 			// does nothing.
 			for(Int32 i = 0; i < _dgvManage.RowCount; i++) {
-				if(_dgvManage[5, i].Value.ToString() != setID)
+				if(_dgvManage[_COL_MANAGE_SET_ID, i].Value.ToString() != setID)
 					continue;
 
 				_indexSelectedSet = i;
@@ -124,17 +124,17 @@ namespace dbCompare {
 			if(_indexSelectedSet < 0)
 				return;
 
-			String _setToggle = _dgvManage[0, _indexSelectedSet].Value.ToString();
-			if(_setToggle != "+" && _setToggle != "-")
+			String _setToggle = _dgvManage[_COL_MANAGE_TOGGLE, _indexSelectedSet].Value.ToString();
+			if(_setToggle != SET_RESULTS_EXPAND_CHAR && _setToggle != SET_RESULTS_COLLAPSE_CHAR)
 				return;
 
-			Boolean _isExpand = (_setToggle == "+");
-			Boolean _isContract = (_setToggle == "-");
+			Boolean _isExpand = (_setToggle == SET_RESULTS_EXPAND_CHAR);
+			Boolean _isContract = (_setToggle == SET_RESULTS_COLLAPSE_CHAR);
 
 			// Child rows follow their set directly and carry the set ID in column 6. The first row
 			// that differs ends the group.
 			for(Int32 i = _indexSelectedSet + 1; i < _dgvManage.RowCount; i++) {
-				if(_dgvManage[6, i].Value.ToString().Trim() != setID)
+				if(_dgvManage[_COL_MANAGE_RUN_PARENT_SET_ID, i].Value.ToString().Trim() != setID)
 					break;
 
 				_dgvManage.Rows[i].Visible = _isExpand;
@@ -142,37 +142,37 @@ namespace dbCompare {
 
 			// Column 3 stores the set's image index as text; a non-numeric value makes Parse
 			// throw.
-			Int32 _imageIndex = Int32.Parse(_dgvManage[3, _indexSelectedSet].Value.ToString());
+			Int32 _imageIndex = Int32.Parse(_dgvManage[_COL_MANAGE_RESULT_IMAGE_INDEX, _indexSelectedSet].Value.ToString());
 
 			if(_isExpand) {
-				_dgvManage[0, _indexSelectedSet].Value = "-";
-				if(_imageIndex != 0)
-					_dgvManage[2, _indexSelectedSet].Value = imgApp.Images[0];
+				_dgvManage[_COL_MANAGE_TOGGLE, _indexSelectedSet].Value = SET_RESULTS_COLLAPSE_CHAR;
+				if(_imageIndex != _ICO_SET_NOT_RUN)
+					_dgvManage[_COL_MANAGE_IMAGE, _indexSelectedSet].Value = imgApp.Images[_ICO_NOTHING];
 			}
 			else {
-				_dgvManage[0, _indexSelectedSet].Value = "+";
-				_dgvManage[2, _indexSelectedSet].Value = imgSets.Images[_imageIndex];
+				_dgvManage[_COL_MANAGE_TOGGLE, _indexSelectedSet].Value = SET_RESULTS_EXPAND_CHAR;
+				_dgvManage[_COL_MANAGE_IMAGE, _indexSelectedSet].Value = imgSets.Images[_imageIndex];
 			}
 
 			// Column 4 packs six summary values separated by '/'. They show only when collapsing,
 			// and any other count blanks columns 9 to 14.
-			String[] _setComments = _dgvManage[4, _indexSelectedSet].Value.ToString().Split('/');
+			String[] _setComments = _dgvManage[_COL_MANAGE_RESULT_VALUES, _indexSelectedSet].Value.ToString().Split('/');
 			if(_isContract && _setComments.Length == 6) {
-				_dgvManage[9, _indexSelectedSet].Value = _setComments[0];
-				_dgvManage[10, _indexSelectedSet].Value = _setComments[1];
-				_dgvManage[11, _indexSelectedSet].Value = _setComments[2];
-				_dgvManage[12, _indexSelectedSet].Value = _setComments[3];
-				_dgvManage[13, _indexSelectedSet].Value = _setComments[4];
-				_dgvManage[14, _indexSelectedSet].Value = _setComments[5];
+				_dgvManage[_COL_MANAGE_LAST_RUN_TS, _indexSelectedSet].Value = _setComments[0];
+				_dgvManage[_COL_MANAGE_MATCH_EXACT_ROWS, _indexSelectedSet].Value = _setComments[1];
+				_dgvManage[_COL_MANAGE_MATCH_APPROX_ROWS, _indexSelectedSet].Value = _setComments[2];
+				_dgvManage[_COL_MANAGE_DIFF_ROWS, _indexSelectedSet].Value = _setComments[3];
+				_dgvManage[_COL_MANAGE_LEFT_ORPHAN_ROWS, _indexSelectedSet].Value = _setComments[4];
+				_dgvManage[_COL_MANAGE_RIGHT_ORPHAN_ROWS, _indexSelectedSet].Value = _setComments[5];
 				return;
 			}
 
-			_dgvManage[9, _indexSelectedSet].Value = String.Empty;
-			_dgvManage[10, _indexSelectedSet].Value = String.Empty;
-			_dgvManage[11, _indexSelectedSet].Value = String.Empty;
-			_dgvManage[12, _indexSelectedSet].Value = String.Empty;
-			_dgvManage[13, _indexSelectedSet].Value = String.Empty;
-			_dgvManage[14, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_LAST_RUN_TS, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_MATCH_EXACT_ROWS, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_MATCH_APPROX_ROWS, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_DIFF_ROWS, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_LEFT_ORPHAN_ROWS, _indexSelectedSet].Value = String.Empty;
+			_dgvManage[_COL_MANAGE_RIGHT_ORPHAN_ROWS, _indexSelectedSet].Value = String.Empty;
 			return;
 		}
 
@@ -181,13 +181,13 @@ namespace dbCompare {
 				return;
 
 			// Rename is reachable only from the name column, 7, and never for run sets.
-			if(_dgvManage.CurrentCell.ColumnIndex != 7)
+			if(_dgvManage.CurrentCell.ColumnIndex != _COL_MANAGE_NAME)
 				return;
 
-			if(_dgvManage[5, _dgvManage.CurrentCell.RowIndex].Value.ToString() == _GROUPING_ROW_ID)
+			if(_dgvManage[_COL_MANAGE_SET_ID, _dgvManage.CurrentCell.RowIndex].Value.ToString() == _GROUPING_ROW_ID)
 				return;
 
-			clsDataCompareSet _set = _sets[_dgvManage[5, _dgvManage.CurrentCell.RowIndex].Value.ToString()];
+			clsDataCompareSet _set = _sets[_dgvManage[_COL_MANAGE_SET_ID, _dgvManage.CurrentCell.RowIndex].Value.ToString()];
 			if(_set.IsRun)
 				return;
 
@@ -203,7 +203,7 @@ namespace dbCompare {
 				_set.SaveSetGroupNameComments();
 
 				//update current display row
-				_dgvManage[7, _dgvManage.CurrentCell.RowIndex].Value = _set.Name;
+				_dgvManage[_COL_MANAGE_NAME, _dgvManage.CurrentCell.RowIndex].Value = _set.Name;
 			}
 		}
 

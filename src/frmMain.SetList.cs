@@ -135,8 +135,8 @@ namespace dbCompare
 			#endregion
 
 			#region Create Table
-			// Column positions are used by index throughout this file and in usrLoadFormat, so
-			// adding or moving a column means renumbering every index below.
+			// The columns are addressed by the _COL_MANAGE_* positions, so adding or moving a
+			// column means renumbering those constants.
 			DataTable dataTable = new DataTable();
 			dataTable.Columns.Add(@"toggle");                           // 00
 			dataTable.Columns.Add(@"runs");                             // 01
@@ -250,27 +250,27 @@ namespace dbCompare
 			_dgvManageLastRowIndex = -1;
 
 			// ids
-			_dgvManage.Columns[5].Visible = showAllColumns;
-			_dgvManage.Columns[6].Visible = showAllColumns;
+			_dgvManage.Columns[_COL_MANAGE_SET_ID].Visible = showAllColumns;
+			_dgvManage.Columns[_COL_MANAGE_RUN_PARENT_SET_ID].Visible = showAllColumns;
 
 			// images
-			_dgvManage.Columns[3].Visible = showAllColumns;
-			_dgvManage.Columns[4].Visible = showAllColumns;
+			_dgvManage.Columns[_COL_MANAGE_RESULT_IMAGE_INDEX].Visible = showAllColumns;
+			_dgvManage.Columns[_COL_MANAGE_RESULT_VALUES].Visible = showAllColumns;
 
 			// hide key, show config
-			_dgvManage.Columns[15].Visible = false;
-			_dgvManage.Columns[16].Visible = true;
+			_dgvManage.Columns[_COL_MANAGE_KEY_IGNORE].Visible = false;
+			_dgvManage.Columns[_COL_MANAGE_CAPTURE].Visible = true;
 
 			// editing
 			foreach (DataGridViewColumn column in _dgvManage.Columns)
 				column.ReadOnly = true;
 			// Only the name column is editable.
-			_dgvManage.Columns[7].ReadOnly = false;
+			_dgvManage.Columns[_COL_MANAGE_NAME].ReadOnly = false;
 
 			// headers
-			_dgvManage.Columns[ 0].HeaderText = string.Empty;
-			_dgvManage.Columns[ 1].HeaderText = string.Empty;
-			_dgvManage.Columns[ 2].HeaderText = string.Empty;
+			_dgvManage.Columns[_COL_MANAGE_TOGGLE].HeaderText = string.Empty;
+			_dgvManage.Columns[_COL_MANAGE_RESULT_COUNT].HeaderText = string.Empty;
+			_dgvManage.Columns[_COL_MANAGE_IMAGE].HeaderText = string.Empty;
 			foreach (DataGridViewColumn column in _dgvManage.Columns)
 			{
 				// Underscores in column names become line breaks, so "image_index" shows on two
@@ -284,8 +284,8 @@ namespace dbCompare
 			#region Renew Options
 			// The name width is taken before formatting and restored afterwards so the resize loop
 			// below cannot change it.
-			_dgvManage.AutoResizeColumn(7);
-			int nameColumnWidth = _dgvManage.Columns[7].Width;
+			_dgvManage.AutoResizeColumn(_COL_MANAGE_NAME);
+			int nameColumnWidth = _dgvManage.Columns[_COL_MANAGE_NAME].Width;
 			usrLoadFormat(isExpanded);
 			for (int columnIndex = 0; columnIndex < _dgvManage.Columns.Count; columnIndex++)
 			{
@@ -293,39 +293,39 @@ namespace dbCompare
 					_dgvManage.AutoResizeColumn(columnIndex);
 
 				// database names
-				if (columnIndex == 17 || columnIndex == 18)
+				if (columnIndex == _COL_MANAGE_LEFT_CONNECT_NAME || columnIndex == _COL_MANAGE_RIGHT_CONNECT_NAME)
 					if (_dgvManage.Columns[columnIndex].Width > 200)
 						_dgvManage.Columns[columnIndex].Width = 200;
 			}
-			_dgvManage.Columns[7].Width = nameColumnWidth;
+			_dgvManage.Columns[_COL_MANAGE_NAME].Width = nameColumnWidth;
 			#endregion
 
 			#region Select set
-			_dgvManage.Columns[2].Frozen = true;
+			_dgvManage.Columns[_COL_MANAGE_IMAGE].Frozen = true;
 
 			// An empty id selects the first row; otherwise the matching row is selected and, if it
 			// is a hidden run, its set is expanded first.
 			if (setID == string.Empty)
 			{
 				if (_dgvManage.RowCount > 0)
-					_dgvManage.CurrentCell = _dgvManage[7, 0];
+					_dgvManage.CurrentCell = _dgvManage[_COL_MANAGE_NAME, 0];
 			}
 			else
 			{
 				foreach (DataGridViewRow row in _dgvManage.Rows)
 				{
-					if (row.Cells[5].Value.ToString() == setID)
+					if (row.Cells[_COL_MANAGE_SET_ID].Value.ToString() == setID)
 					{
 						if (!row.Visible)
-							usrToggleSet(row.Cells[6].Value.ToString());
-						_dgvManage.CurrentCell = _dgvManage[7, row.Index];
+							usrToggleSet(row.Cells[_COL_MANAGE_RUN_PARENT_SET_ID].Value.ToString());
+						_dgvManage.CurrentCell = _dgvManage[_COL_MANAGE_NAME, row.Index];
 						try
 						{
 							// Walks upward from a run to the first row with an empty
 							// run_parent_set_id, which is its set or a group row, so the set stays
 							// in view above the selected run; stops at row 0.
 							int runIndex = row.Index;
-							while (_dgvManage[6, runIndex].Value.ToString() != string.Empty)
+							while (_dgvManage[_COL_MANAGE_RUN_PARENT_SET_ID, runIndex].Value.ToString() != string.Empty)
 							{
 								runIndex--;
 								if (runIndex == 0)
@@ -354,17 +354,17 @@ namespace dbCompare
 				sortByDetail = null;
 
 			#region Alignment
-			_dgvManage.Columns[10].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[11].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[12].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[13].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[14].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_MATCH_EXACT_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_MATCH_APPROX_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_DIFF_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_LEFT_ORPHAN_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_RIGHT_ORPHAN_ROWS].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 
-			_dgvManage.Columns[10].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[11].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[12].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[13].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-			_dgvManage.Columns[14].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_MATCH_EXACT_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_MATCH_APPROX_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_DIFF_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_LEFT_ORPHAN_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			_dgvManage.Columns[_COL_MANAGE_RIGHT_ORPHAN_ROWS].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
 			#endregion
 			#region Indentify image and run number
 			int
@@ -381,38 +381,38 @@ namespace dbCompare
 			for (int rowIndex = _dgvManage.RowCount - 1; rowIndex >= 0; rowIndex--)
 			{
 				DataGridViewRow dgvr = _dgvManage.Rows[rowIndex];
-				if (dgvr.Cells[5].Value.ToString() == _GROUPING_ROW_ID)
+				if (dgvr.Cells[_COL_MANAGE_SET_ID].Value.ToString() == _GROUPING_ROW_ID)
 				{
 					#region Grouping row
 					dgvr.DefaultCellStyle.BackColor = Color.Lavender;
 					dgvr.DefaultCellStyle.Font = fontBold;
-					dgvr.Cells[2].Value = imgSets.Images[_ICO_SET_FOLDER];
+					dgvr.Cells[_COL_MANAGE_IMAGE].Value = imgSets.Images[_ICO_SET_FOLDER];
 					#endregion
 				}
 				else
 				{
-					clsDataCompareSet result = _sets[dgvr.Cells[5].Value.ToString()];
+					clsDataCompareSet result = _sets[dgvr.Cells[_COL_MANAGE_SET_ID].Value.ToString()];
 					string sortCurrent;
 
 					#region Tool tips
 					if (result.SetComments.Length > 0 && result.RunComments.Length > 0)
-						dgvr.Cells[7].ToolTipText = @"set notes - " + result.SetComments + Environment.NewLine + Environment.NewLine + @"result notes - " + result.RunComments;
+						dgvr.Cells[_COL_MANAGE_NAME].ToolTipText = @"set notes - " + result.SetComments + Environment.NewLine + Environment.NewLine + @"result notes - " + result.RunComments;
 					else if (result.SetComments.Length > 0)
-						dgvr.Cells[7].ToolTipText = @"set notes - " + result.SetComments;
+						dgvr.Cells[_COL_MANAGE_NAME].ToolTipText = @"set notes - " + result.SetComments;
 					else if (result.RunComments.Length > 0)
-						dgvr.Cells[7].ToolTipText = @"result notes - " + result.RunComments;
+						dgvr.Cells[_COL_MANAGE_NAME].ToolTipText = @"result notes - " + result.RunComments;
 					#endregion
 
-					dgvr.Cells[17].ToolTipText = result.LeftConnection;
-					dgvr.Cells[18].ToolTipText = result.RightConnection;
+					dgvr.Cells[_COL_MANAGE_LEFT_CONNECT_NAME].ToolTipText = result.LeftConnection;
+					dgvr.Cells[_COL_MANAGE_RIGHT_CONNECT_NAME].ToolTipText = result.RightConnection;
 
 					if (!result.IsRun)
 					{
 						#region Set
 						if (isExpanded)
-							dgvr.Cells[0].Value = "-";
+							dgvr.Cells[_COL_MANAGE_TOGGLE].Value = SET_RESULTS_COLLAPSE_CHAR;
 						else
-							dgvr.Cells[0].Value = "+";
+							dgvr.Cells[_COL_MANAGE_TOGGLE].Value = SET_RESULTS_EXPAND_CHAR;
 
 						if (result.IsDeleted)
 							dgvr.DefaultCellStyle.ForeColor = _COLOR_DELETED;
@@ -421,24 +421,24 @@ namespace dbCompare
 
 						if (isExpanded)
 						{
-							dgvr.Cells[2].Value = imgApp.Images[0];
+							dgvr.Cells[_COL_MANAGE_IMAGE].Value = imgApp.Images[_ICO_NOTHING];
 						}
 						else
 						{
-							dgvr.Cells[2].Value = imgSets.Images[lastImageIndex];
+							dgvr.Cells[_COL_MANAGE_IMAGE].Value = imgSets.Images[lastImageIndex];
 						}
-						dgvr.Cells[3].Value = lastImageIndex;
-						dgvr.Cells[4].Value = lastImageText;
+						dgvr.Cells[_COL_MANAGE_RESULT_IMAGE_INDEX].Value = lastImageIndex;
+						dgvr.Cells[_COL_MANAGE_RESULT_VALUES].Value = lastImageText;
 
 						// No runs below this set, so a marker replaces the toggle and no counts
 						// are copied.
 						if (runIndex == 0)
 						{
-							dgvr.Cells[0].Value = @"º";
+							dgvr.Cells[_COL_MANAGE_TOGGLE].Value = SET_RESULTS_NONE_CHAR;
 						}
 						else
 						{
-							dgvr.Cells[1].Value = runIndex.ToString();
+							dgvr.Cells[_COL_MANAGE_RESULT_COUNT].Value = runIndex.ToString();
 							// Summary text is last run / exact / approx / difference / left orphan
 							// / right orphan, taken from one run row; it is used only when it
 							// splits into exactly six parts.
@@ -456,38 +456,38 @@ namespace dbCompare
 								// itself, since the run rows are hidden.
 								if (!isExpanded)
 								{
-									dgvr.Cells[9].Value = leftMany;
-									dgvr.Cells[10].Value = exactMatch;
-									dgvr.Cells[11].Value = approxMatch;
-									dgvr.Cells[12].Value = difference;
-									dgvr.Cells[13].Value = leftOrphan;
-									dgvr.Cells[14].Value = rightOrphan;
+									dgvr.Cells[_COL_MANAGE_LAST_RUN_TS].Value = leftMany;
+									dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Value = exactMatch;
+									dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Value = approxMatch;
+									dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Value = difference;
+									dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value = leftOrphan;
+									dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value = rightOrphan;
 								}
 
 								if (exactMatch == @"0")
-									dgvr.Cells[10].Style.ForeColor = _COLOR_RESULT_TEXT;
+									dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 								else
-									dgvr.Cells[10].Style.ForeColor = _COLOR_MATCH_EXACT;
+									dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = _COLOR_MATCH_EXACT;
 
 								if (approxMatch == @"0")
-									dgvr.Cells[11].Style.ForeColor = _COLOR_RESULT_TEXT;
+									dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 								else
-									dgvr.Cells[11].Style.ForeColor = _COLOR_MATCH_APPROX;
+									dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = _COLOR_MATCH_APPROX;
 
 								if (difference == @"0")
-									dgvr.Cells[12].Style.ForeColor = _COLOR_RESULT_TEXT;
+									dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 								else
-									dgvr.Cells[12].Style.ForeColor = _COLOR_DIFFERENCE;
+									dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = _COLOR_DIFFERENCE;
 
 								if (leftOrphan == @"0")
-									dgvr.Cells[13].Style.ForeColor = _COLOR_RESULT_TEXT;
+									dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 								else
-									dgvr.Cells[13].Style.ForeColor = _COLOR_ORPHAN;
+									dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = _COLOR_ORPHAN;
 
 								if (rightOrphan == @"0")
-									dgvr.Cells[14].Style.ForeColor = _COLOR_RESULT_TEXT;
+									dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 								else
-									dgvr.Cells[14].Style.ForeColor = _COLOR_ORPHAN;
+									dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = _COLOR_ORPHAN;
 							}
 						}
 
@@ -502,9 +502,9 @@ namespace dbCompare
 						// are skipped.
 						for (int sort = rowIndex + 1; sort < _dgvManage.RowCount; sort++)
 						{
-							if (_dgvManage.Rows[sort].Cells[5].Value.ToString() == _GROUPING_ROW_ID)
+							if (_dgvManage.Rows[sort].Cells[_COL_MANAGE_SET_ID].Value.ToString() == _GROUPING_ROW_ID)
 								continue;
-							clsDataCompareSet resultSort = _sets[_dgvManage.Rows[sort].Cells[5].Value.ToString()];
+							clsDataCompareSet resultSort = _sets[_dgvManage.Rows[sort].Cells[_COL_MANAGE_SET_ID].Value.ToString()];
 							if (!resultSort.IsRun)
 								break;
 							sortCurrent = resultSort.VersionStringSQL;
@@ -518,16 +518,16 @@ namespace dbCompare
 						// block has been collected.
 						for (int sort = rowIndex + 1; sort < _dgvManage.RowCount; sort++)
 						{
-							if (_dgvManage.Rows[sort].Cells[5].Value.ToString() == _GROUPING_ROW_ID)
+							if (_dgvManage.Rows[sort].Cells[_COL_MANAGE_SET_ID].Value.ToString() == _GROUPING_ROW_ID)
 								continue;
-							clsDataCompareSet resultSort = _sets[_dgvManage.Rows[sort].Cells[5].Value.ToString()];
+							clsDataCompareSet resultSort = _sets[_dgvManage.Rows[sort].Cells[_COL_MANAGE_SET_ID].Value.ToString()];
 							if (!resultSort.IsRun)
 								break;
 							sortCurrent = resultSort.VersionStringSQL;
-							_dgvManage.Rows[sort].Cells[8].Value = @"v" + (sortByDetail.IndexOf(sortCurrent) + 1).ToString();
+							_dgvManage.Rows[sort].Cells[_COL_MANAGE_VERSION].Value = @"v" + (sortByDetail.IndexOf(sortCurrent) + 1).ToString();
 						}
 						sortCurrent = result.VersionStringSQL;
-						dgvr.Cells[8].Value = @"v" + (sortByDetail.IndexOf(sortCurrent) + 1).ToString();
+						dgvr.Cells[_COL_MANAGE_VERSION].Value = @"v" + (sortByDetail.IndexOf(sortCurrent) + 1).ToString();
 						#endregion
 					}
 					else
@@ -548,45 +548,45 @@ namespace dbCompare
 							dgvr.DefaultCellStyle.ForeColor = _COLOR_CLEARED;
 						else
 						{
-							dgvr.Cells[ 7].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[ 8].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[ 9].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[15].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[16].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[17].Style.ForeColor = _COLOR_RESULT_TEXT;
-							dgvr.Cells[18].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_NAME].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_VERSION].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_LAST_RUN_TS].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_KEY_IGNORE].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_CAPTURE].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_LEFT_CONNECT_NAME].Style.ForeColor = _COLOR_RESULT_TEXT;
+							dgvr.Cells[_COL_MANAGE_RIGHT_CONNECT_NAME].Style.ForeColor = _COLOR_RESULT_TEXT;
 
-							if (dgvr.Cells[10].Value.ToString().Equals("0"))
-								dgvr.Cells[10].Style.ForeColor = _COLOR_RESULT_TEXT;
+							if (dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Value.ToString().Equals("0"))
+								dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 							else
-								dgvr.Cells[10].Style.ForeColor = _COLOR_MATCH_EXACT;
+								dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Style.ForeColor = _COLOR_MATCH_EXACT;
 
-							if (dgvr.Cells[11].Value.ToString().Equals("0"))
-								dgvr.Cells[11].Style.ForeColor = _COLOR_RESULT_TEXT;
+							if (dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Value.ToString().Equals("0"))
+								dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 							else
-								dgvr.Cells[11].Style.ForeColor = _COLOR_MATCH_APPROX;
+								dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Style.ForeColor = _COLOR_MATCH_APPROX;
 
-							if (dgvr.Cells[12].Value.ToString().Equals("0"))
-								dgvr.Cells[12].Style.ForeColor = _COLOR_RESULT_TEXT;
+							if (dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Value.ToString().Equals("0"))
+								dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 							else
-								dgvr.Cells[12].Style.ForeColor = _COLOR_DIFFERENCE;
+								dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Style.ForeColor = _COLOR_DIFFERENCE;
 
-							if (dgvr.Cells[13].Value.ToString().Equals("0"))
-								dgvr.Cells[13].Style.ForeColor = _COLOR_RESULT_TEXT;
+							if (dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value.ToString().Equals("0"))
+								dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 							else
-								dgvr.Cells[13].Style.ForeColor = _COLOR_ORPHAN;
+								dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Style.ForeColor = _COLOR_ORPHAN;
 
-							if (dgvr.Cells[14].Value.ToString().Equals("0"))
-								dgvr.Cells[14].Style.ForeColor = _COLOR_RESULT_TEXT;
+							if (dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value.ToString().Equals("0"))
+								dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = _COLOR_RESULT_TEXT;
 							else
-								dgvr.Cells[14].Style.ForeColor = _COLOR_ORPHAN;
+								dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Style.ForeColor = _COLOR_ORPHAN;
 						}
 						#endregion
 						#region Images
 						int imageIndex =
 							usrLoadFormatDetermineImageIndex(dgvr, result);
-						dgvr.Cells[2].Value = imgSets.Images[imageIndex];
-						dgvr.Cells[3].Value = imageIndex;
+						dgvr.Cells[_COL_MANAGE_IMAGE].Value = imgSets.Images[imageIndex];
+						dgvr.Cells[_COL_MANAGE_RESULT_IMAGE_INDEX].Value = imageIndex;
 						#endregion
 
 						// runIndex is 1 on the first run reached walking upward, the bottom-most
@@ -594,7 +594,7 @@ namespace dbCompare
 						if (runIndex == 1)
 						{
 							lastImageIndex = imageIndex;
-							lastImageText = $"{dgvr.Cells[9].Value}/{dgvr.Cells[10].Value}/{dgvr.Cells[11].Value}/{dgvr.Cells[12].Value}/{dgvr.Cells[13].Value}/{dgvr.Cells[14].Value}";
+							lastImageText = $"{dgvr.Cells[_COL_MANAGE_LAST_RUN_TS].Value}/{dgvr.Cells[_COL_MANAGE_MATCH_EXACT_ROWS].Value}/{dgvr.Cells[_COL_MANAGE_MATCH_APPROX_ROWS].Value}/{dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Value}/{dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value}/{dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value}";
 						}
 						#endregion
 					}
@@ -615,8 +615,8 @@ namespace dbCompare
 		}
 		/// <summary>
 		/// Picks the row icon from run outcome and review state. Within each outcome the unmarked,
-		/// Pass and Fail icons sit 5 apart (for example 1, 6, 11 for a full match), with
-		/// Provisional and Review taken from their own indices.
+		/// Pass, Fail, Provisional and Review icons sit 5 apart (for example 1, 6, 11, 16, 21 for a
+		/// full match).
 		/// </summary>
 		private int usrLoadFormatDetermineImageIndex(DataGridViewRow dgvr, clsDataCompareSet result)
 		{
@@ -628,10 +628,10 @@ namespace dbCompare
 				switch (result.RunPassFail)
 				{
 					case ResultRunPassFailEnum.Fail:
-						imageIndex = 15;
+						imageIndex = _ICO_SET_CANCELED_OR_ERROR_FAIL;
 						break;
 					case ResultRunPassFailEnum.Pass:
-						imageIndex = 10;
+						imageIndex = _ICO_SET_CANCELED_OR_ERROR_PASS;
 						break;
 					case ResultRunPassFailEnum.Provisional:
 						imageIndex = _ICO_SET_CANCELED_OR_ERROR_PROVISIONAL;
@@ -640,7 +640,7 @@ namespace dbCompare
 						imageIndex = _ICO_SET_CANCELED_OR_ERROR_REVIEW;
 						break;
 					default:
-						imageIndex = 5;
+						imageIndex = _ICO_SET_CANCELED_OR_ERROR;
 						break;
 				}
 			}
@@ -649,8 +649,8 @@ namespace dbCompare
 				// Counts are read back from the grid as text, so only the exact text "0" counts as
 				// none.
 				bool
-					hasMixedDifferences = (dgvr.Cells[12].Value.ToString() != @"0"),
-					hasItemOrphans = (dgvr.Cells[13].Value.ToString() != @"0" || dgvr.Cells[14].Value.ToString() != @"0");
+					hasMixedDifferences = (dgvr.Cells[_COL_MANAGE_DIFF_ROWS].Value.ToString() != @"0"),
+					hasItemOrphans = (dgvr.Cells[_COL_MANAGE_LEFT_ORPHAN_ROWS].Value.ToString() != @"0" || dgvr.Cells[_COL_MANAGE_RIGHT_ORPHAN_ROWS].Value.ToString() != @"0");
 
 				// Differences and orphans are tested together first so the single cases below only
 				// see one of the two.
@@ -659,10 +659,10 @@ namespace dbCompare
 					switch (result.RunPassFail)
 					{
 						case ResultRunPassFailEnum.Fail:
-							imageIndex = 14;
+							imageIndex = _ICO_SET_DIFFERENCE_ORPHAN_FAIL;
 							break;
 						case ResultRunPassFailEnum.Pass:
-							imageIndex = 9;
+							imageIndex = _ICO_SET_DIFFERENCE_ORPHAN_PASS;
 							break;
 						case ResultRunPassFailEnum.Provisional:
 							imageIndex = _ICO_SET_DIFFERENCE_ORPHAN_PROVISIONAL;
@@ -671,7 +671,7 @@ namespace dbCompare
 							imageIndex = _ICO_SET_DIFFERENCE_ORPHAN_REVIEW;
 							break;
 						default:
-							imageIndex = 4;
+							imageIndex = _ICO_SET_DIFFERENCE_ORPHAN;
 							break;
 					}
 				}
@@ -680,19 +680,19 @@ namespace dbCompare
 					switch (result.RunPassFail)
 					{
 						case ResultRunPassFailEnum.Fail:
-							imageIndex = 11;
+							imageIndex = _ICO_SET_MATCH_FAIL;
 							break;
 						case ResultRunPassFailEnum.Pass:
-							imageIndex = 6;
+							imageIndex = _ICO_SET_MATCH_PASS;
 							break;
 						case ResultRunPassFailEnum.Provisional:
-							imageIndex = 16;
+							imageIndex = _ICO_SET_MATCH_PROVISIONAL;
 							break;
 						case ResultRunPassFailEnum.Review:
 							imageIndex = _ICO_SET_MATCH_REVIEW;
 							break;
 						default:
-							imageIndex = 1;
+							imageIndex = _ICO_SET_MATCH;
 							break;
 					}
 				}
@@ -701,19 +701,19 @@ namespace dbCompare
 					switch (result.RunPassFail)
 					{
 						case ResultRunPassFailEnum.Fail:
-							imageIndex = 12;
+							imageIndex = _ICO_SET_DIFFERENCE_FAIL;
 							break;
 						case ResultRunPassFailEnum.Pass:
-							imageIndex = 7;
+							imageIndex = _ICO_SET_DIFFERENCE_PASS;
 							break;
 						case ResultRunPassFailEnum.Provisional:
-							imageIndex = 17;
+							imageIndex = _ICO_SET_DIFFERENCE_PROVISIONAL;
 							break;
 						case ResultRunPassFailEnum.Review:
 							imageIndex = _ICO_SET_DIFFERENCE_REVIEW;
 							break;
 						default:
-							imageIndex = 2;
+							imageIndex = _ICO_SET_DIFFERENCE;
 							break;
 					}
 				}
@@ -722,19 +722,19 @@ namespace dbCompare
 					switch (result.RunPassFail)
 					{
 						case ResultRunPassFailEnum.Fail:
-							imageIndex = 13;
+							imageIndex = _ICO_SET_ORPHAN_FAIL;
 							break;
 						case ResultRunPassFailEnum.Pass:
-							imageIndex = 8;
+							imageIndex = _ICO_SET_ORPHAN_PASS;
 							break;
 						case ResultRunPassFailEnum.Provisional:
-							imageIndex = 18;
+							imageIndex = _ICO_SET_ORPHAN_PROVISIONAL;
 							break;
 						case ResultRunPassFailEnum.Review:
 							imageIndex = _ICO_SET_ORPHAN_REVIEW;
 							break;
 						default:
-							imageIndex = 3;
+							imageIndex = _ICO_SET_ORPHAN;
 							break;
 					}
 				}

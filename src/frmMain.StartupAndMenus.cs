@@ -146,16 +146,16 @@ namespace dbCompare
 
             // instantiate image column data type byte arrays
             MemoryStream ms = new MemoryStream();
-            imgApp.Images[9].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            imgApp.Images[_ICO_COLUMN_KEY].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             this.usrImageColumnKey = ms.ToArray();
             ms = new MemoryStream();
-            imgApp.Images[10].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            imgApp.Images[_ICO_COLUMN_MATCH].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             this.usrImageColumnMatch = ms.ToArray();
             ms = new MemoryStream();
-            imgApp.Images[11].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            imgApp.Images[_ICO_COLUMN_DIFFERENCE].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             this.usrImageColumnDifference = ms.ToArray();
             ms = new MemoryStream();
-            imgApp.Images[12].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+            imgApp.Images[_ICO_COLUMN_IGNORED].Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             this.usrImageColumnIgnored = ms.ToArray();
             // One stream is reused for all four icons, and only the last instance is closed here.
             ms.Close();
@@ -308,10 +308,10 @@ namespace dbCompare
                 // Rows whose hidden ID column holds the grouping marker are group headers, not
                 // sets, so they have no entry in the set dictionary and must be filtered out
                 // before the lookup below.
-                if (this._dgvManage.CurrentRow.Cells[5].Value.ToString() == _GROUPING_ROW_ID) return false;
+                if (this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString() == _GROUPING_ROW_ID) return false;
                 // A row counts as a "set" only while its comparison has not been run; run rows are
                 // reported as results instead, so set and result selection never overlap.
-                return !this._sets[this._dgvManage.CurrentRow.Cells[5].Value.ToString()].IsRun;
+                return !this._sets[this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString()].IsRun;
 
             }
         }
@@ -321,10 +321,10 @@ namespace dbCompare
             {
                 if (this._dgvManage.DataSource == null) return false;
                 if (this._dgvManage.CurrentRow == null) return false;
-                if (this._dgvManage.CurrentRow.Cells[5].Value.ToString() == _GROUPING_ROW_ID) return false;
+                if (this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString() == _GROUPING_ROW_ID) return false;
                 // Mirror of the set check: the same dictionary entry is a result only once IsRun
                 // is true.
-                return this._sets[this._dgvManage.CurrentRow.Cells[5].Value.ToString()].IsRun;
+                return this._sets[this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString()].IsRun;
 
             }
         }
@@ -365,7 +365,7 @@ namespace dbCompare
                 // A grouping row holds no set, so it has no connection.
                 if (this.usrSelectedObject == null) return false;
                 // left connection name or right connection name
-                if (this._dgvManage.CurrentCell.ColumnIndex == 17 || this._dgvManage.CurrentCell.ColumnIndex == 18) return true;
+                if (this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_LEFT_CONNECT_NAME || this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_RIGHT_CONNECT_NAME) return true;
                 return false;
             }
         }
@@ -438,7 +438,7 @@ namespace dbCompare
             get
             {
                 if (this.usrAppStateIsSelectedSet)
-                    return this._sets[this._dgvManage.CurrentRow.Cells[5].Value.ToString()];
+                    return this._sets[this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString()];
                 else
                     return null;
             }
@@ -448,7 +448,7 @@ namespace dbCompare
             get
             {
                 if (this.usrAppStateIsSelectedResult)
-                    return this._sets[this._dgvManage.CurrentRow.Cells[5].Value.ToString()];
+                    return this._sets[this._dgvManage.CurrentRow.Cells[_COL_MANAGE_SET_ID].Value.ToString()];
                 else
                     return null;
             }
@@ -634,14 +634,14 @@ namespace dbCompare
         private void Handle_tsmiEditCopyConnection_Click(object sender, EventArgs e)
         {
             if (this._dgvManage.CurrentCell == null || this.usrSelectedObject == null) return;
-            if (this._dgvManage.CurrentCell.ColumnIndex == 17)
+            if (this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_LEFT_CONNECT_NAME)
             {
                 // left connection name
                 Clipboard.SetText(CLIPBOARD_CONNECTION_TAG + this.usrSelectedObject.LeftConnection, TextDataFormat.Text);
                 this.usrSetStatus("Copied Left Connection to Clipboard", 1000);
                 return;
             }
-            if (this._dgvManage.CurrentCell.ColumnIndex == 18)
+            if (this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_RIGHT_CONNECT_NAME)
             {
                 // right connection name
                 Clipboard.SetText(CLIPBOARD_CONNECTION_TAG + this.usrSelectedObject.RightConnection, TextDataFormat.Text);
@@ -659,7 +659,7 @@ namespace dbCompare
             clsDataCompareSet selectedSet = this.usrSelectedObject;
             // Run results keep their connections; only unrun sets can be changed.
             if (selectedSet.IsRun) return;
-            if (this._dgvManage.CurrentCell.ColumnIndex == 17)
+            if (this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_LEFT_CONNECT_NAME)
             {
                 // left connection name
                 selectedSet.LeftConnection = clip;
@@ -670,7 +670,7 @@ namespace dbCompare
                 this._dgvManage.CurrentCell.ToolTipText = selectedSet.LeftConnection;
                 return;
             }
-            if (this._dgvManage.CurrentCell.ColumnIndex == 18)
+            if (this._dgvManage.CurrentCell.ColumnIndex == _COL_MANAGE_RIGHT_CONNECT_NAME)
             {
                 // right connection name
                 selectedSet.RightConnection = clip;

@@ -20,9 +20,8 @@ namespace dbCompare
         private const string _GROUPING_ROW_ID = "GROUP";
         private const int _ICO_NOTHING = 0;
         /// <summary>
-        /// The values 7 and 8 are also used by the _ICO_SET result constants below. The two groups
-        /// likely index different image lists, so check which list an index is applied to before
-        /// reusing a value.
+        /// These index imgApp. The _ICO_SET result constants below index imgSets, so the values 7
+        /// and 8 stand for different images in the two groups.
         /// </summary>
         private const int _ICO_SET_LOCKED = 7;
         private const int _ICO_SET_UNLOCKED = 8;
