@@ -1164,10 +1164,10 @@ namespace dbCompare
                 {
                     _set.Columns.Columns[i].DifferenceCount = _columnCompareResults[i];
                     _set.Columns.Columns[i].ApproxMatchCount = _columnCompareResultsApproxMatch[i];
-                    _set.Columns.ColumnTable.Rows[i][11] = _columnCompareResults[i].ToString();
-                    _set.Columns.ColumnTable.Rows[i][12] = _columnCompareResultsApproxMatch[i].ToString();
-                    _set.Columns.ColumnTable.Rows[i][13] = _set.Columns.Columns[i].MinDifference;
-                    _set.Columns.ColumnTable.Rows[i][14] = _set.Columns.Columns[i].MaxDifference;
+                    _set.Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_DIFFERENCE_COUNT] = _columnCompareResults[i].ToString();
+                    _set.Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_APPROX_MATCH_COUNT] = _columnCompareResultsApproxMatch[i].ToString();
+                    _set.Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_MIN_DIFFERENCE] = _set.Columns.Columns[i].MinDifference;
+                    _set.Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_MAX_DIFFERENCE] = _set.Columns.Columns[i].MaxDifference;
                 }
             }
             _set.InitializeRunSummaryTable();

@@ -762,20 +762,20 @@ namespace dbCompare
         foreach (DataRow dr in this.Columns.ColumnTable.Rows)
         {
           w.WriteStartElement("row");
-          w.WriteAttributeString("number", dr[3].ToString());
-          w.WriteAttributeString("category", dr[4].ToString());
-          w.WriteAttributeString("left_name", dr[5].ToString());
-          w.WriteAttributeString("left_type", dr[6].ToString());
-          w.WriteAttributeString("tolerance", dr[7].ToString());
-          w.WriteAttributeString("right_type", dr[8].ToString());
-          w.WriteAttributeString("right_name", dr[9].ToString());
-          w.WriteAttributeString("error", dr[10].ToString());
-          w.WriteAttributeString("difference_count", dr[11].ToString());
-          w.WriteAttributeString("approx_match_count", dr[12].ToString());
-          w.WriteAttributeString("min_difference", dr[13].ToString());
-          w.WriteAttributeString("max_difference", dr[14].ToString());
-          w.WriteAttributeString("left_affinity", dr[15].ToString());
-          w.WriteAttributeString("right_affinity", dr[16].ToString());
+          w.WriteAttributeString("number", dr[clsDataCompareSetColumns.COL_NUMBER].ToString());
+          w.WriteAttributeString("category", dr[clsDataCompareSetColumns.COL_CATEGORY].ToString());
+          w.WriteAttributeString("left_name", dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString());
+          w.WriteAttributeString("left_type", dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString());
+          w.WriteAttributeString("tolerance", dr[clsDataCompareSetColumns.COL_TOLERANCE].ToString());
+          w.WriteAttributeString("right_type", dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString());
+          w.WriteAttributeString("right_name", dr[clsDataCompareSetColumns.COL_RIGHT_NAME].ToString());
+          w.WriteAttributeString("error", dr[clsDataCompareSetColumns.COL_ERROR].ToString());
+          w.WriteAttributeString("difference_count", dr[clsDataCompareSetColumns.COL_DIFFERENCE_COUNT].ToString());
+          w.WriteAttributeString("approx_match_count", dr[clsDataCompareSetColumns.COL_APPROX_MATCH_COUNT].ToString());
+          w.WriteAttributeString("min_difference", dr[clsDataCompareSetColumns.COL_MIN_DIFFERENCE].ToString());
+          w.WriteAttributeString("max_difference", dr[clsDataCompareSetColumns.COL_MAX_DIFFERENCE].ToString());
+          w.WriteAttributeString("left_affinity", dr[clsDataCompareSetColumns.COL_LEFT_AFFINITY].ToString());
+          w.WriteAttributeString("right_affinity", dr[clsDataCompareSetColumns.COL_RIGHT_AFFINITY].ToString());
           w.WriteEndElement();
         }
 
@@ -826,12 +826,12 @@ namespace dbCompare
       this._columnCatagory = new Dictionary<string, ColumnTypeEnum>();
       foreach (DataRow dr in this.Columns.ColumnTable.Rows)
       {
-        string leftName = dr[5].ToString();
-        switch (dr[4].ToString())
+        string leftName = dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString();
+        switch (dr[clsDataCompareSetColumns.COL_CATEGORY].ToString())
         {
-          case "{key}":
-            dr[2] = "{key}";
-            dr[1] = AppMain.AppForm.usrImageColumnKey;
+          case CATEGORY_KEY:
+            dr[clsDataCompareSetColumns.COL_TYPE] = COLTYPE_KEY;
+            dr[clsDataCompareSetColumns.COL_IMAGE] = AppMain.AppForm.usrImageColumnKey;
             // Duplicate left names keep the category of the first row, because Dictionary.Add
             // would throw on a repeat.
             if (!this._columnCatagory.ContainsKey(leftName))
@@ -840,22 +840,22 @@ namespace dbCompare
             }
 
             break;
-          case "{ignored}":
-            dr[2] = "{ignored}";
-            dr[1] = AppMain.AppForm.usrImageColumnIgnored;
+          case CATEGORY_IGNORED:
+            dr[clsDataCompareSetColumns.COL_TYPE] = COLTYPE_IGNORED;
+            dr[clsDataCompareSetColumns.COL_IMAGE] = AppMain.AppForm.usrImageColumnIgnored;
             if (!this._columnCatagory.ContainsKey(leftName))
             {
-              this._columnCatagory.Add(dr[5].ToString(), ColumnTypeEnum.Ignored);
+              this._columnCatagory.Add(dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString(), ColumnTypeEnum.Ignored);
             }
 
             break;
           default:
             // A data column is marked as a difference only when its category is blank and its
             // difference count is not the text "0".
-            if (dr[4].ToString() == string.Empty && dr[11].ToString() != "0")
+            if (dr[clsDataCompareSetColumns.COL_CATEGORY].ToString() == string.Empty && dr[clsDataCompareSetColumns.COL_DIFFERENCE_COUNT].ToString() != "0")
             {
-              dr[2] = "{difference}";
-              dr[1] = AppMain.AppForm.usrImageColumnDifference;
+              dr[clsDataCompareSetColumns.COL_TYPE] = COLTYPE_DIFFERENCE;
+              dr[clsDataCompareSetColumns.COL_IMAGE] = AppMain.AppForm.usrImageColumnDifference;
               if (!this._columnIsDifference.Contains(leftName))
               {
                 this._columnIsDifference.Add(leftName);
@@ -863,8 +863,8 @@ namespace dbCompare
             }
             else
             {
-              dr[2] = "{match}";
-              dr[1] = AppMain.AppForm.usrImageColumnMatch;
+              dr[clsDataCompareSetColumns.COL_TYPE] = COLTYPE_MATCH;
+              dr[clsDataCompareSetColumns.COL_IMAGE] = AppMain.AppForm.usrImageColumnMatch;
             }
 
             if (!this._columnCatagory.ContainsKey(leftName))
@@ -876,13 +876,13 @@ namespace dbCompare
         }
 
         // The widths are kept so ResultSQL can pad its column list into aligned text columns.
-        this._maxWidthColumnName = Math.Max(this._maxWidthColumnName, dr[5].ToString().Length);
-        this._maxWidthColumnName = Math.Max(this._maxWidthColumnName, dr[9].ToString().Length);
-        this._maxWidthColumnType = Math.Max(this._maxWidthColumnType, dr[2].ToString().Length);
-        this._maxWidthColumnDataType = Math.Max(this._maxWidthColumnDataType, dr[6].ToString().Length);
-        this._maxWidthColumnDataType = Math.Max(this._maxWidthColumnDataType, dr[8].ToString().Length);
-        this._maxWidthColumnAffinity = Math.Max(this._maxWidthColumnAffinity, dr[15].ToString().Length);
-        this._maxWidthColumnAffinity = Math.Max(this._maxWidthColumnAffinity, dr[16].ToString().Length);
+        this._maxWidthColumnName = Math.Max(this._maxWidthColumnName, dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString().Length);
+        this._maxWidthColumnName = Math.Max(this._maxWidthColumnName, dr[clsDataCompareSetColumns.COL_RIGHT_NAME].ToString().Length);
+        this._maxWidthColumnType = Math.Max(this._maxWidthColumnType, dr[clsDataCompareSetColumns.COL_TYPE].ToString().Length);
+        this._maxWidthColumnDataType = Math.Max(this._maxWidthColumnDataType, dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString().Length);
+        this._maxWidthColumnDataType = Math.Max(this._maxWidthColumnDataType, dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString().Length);
+        this._maxWidthColumnAffinity = Math.Max(this._maxWidthColumnAffinity, dr[clsDataCompareSetColumns.COL_LEFT_AFFINITY].ToString().Length);
+        this._maxWidthColumnAffinity = Math.Max(this._maxWidthColumnAffinity, dr[clsDataCompareSetColumns.COL_RIGHT_AFFINITY].ToString().Length);
       }
 
       // This builds one '0' per digit of the row count, so column numbers pad evenly. For example,
@@ -1165,12 +1165,12 @@ namespace dbCompare
             switch (Columns.Columns[i].Category)
             {
               case DataCompareSetColumnCatagoryEnum.Key:
-                // The category marker is written into column 4 of the table. That is the value
-                // saved in the column XML and read back as the category.
-                Columns.ColumnTable.Rows[i][4] = CATEGORY_KEY;
+                // The category marker is written into the table's category column. That is the
+                // value saved in the column XML and read back as the category.
+                Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_CATEGORY] = CATEGORY_KEY;
                 break;
               case DataCompareSetColumnCatagoryEnum.Ignored:
-                Columns.ColumnTable.Rows[i][4] = CATEGORY_IGNORED;
+                Columns.ColumnTable.Rows[i][clsDataCompareSetColumns.COL_CATEGORY] = CATEGORY_IGNORED;
                 break;
             }
           }
@@ -1186,26 +1186,26 @@ namespace dbCompare
         // are added on top.
         foreach (System.Data.DataRow dr in Columns.ColumnTable.Rows)
         {
-          string catagory = dr[4].ToString();
+          string catagory = dr[clsDataCompareSetColumns.COL_CATEGORY].ToString();
           System.Text.StringBuilder msg = new System.Text.StringBuilder();
 
-          if (dr[6].ToString() == string.Empty)
+          if (dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString() == string.Empty)
           {
             msg.Append("Missing Left Field");
           }
-          else if (dr[8].ToString() == string.Empty)
+          else if (dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString() == string.Empty)
           {
             msg.Append("Missing Right Field");
           }
-          else if (dr[5].ToString() == string.Empty)
+          else if (dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString() == string.Empty)
           {
             msg.Append("Unnamed Left Field");
           }
-          else if (dr[9].ToString() == string.Empty)
+          else if (dr[clsDataCompareSetColumns.COL_RIGHT_NAME].ToString() == string.Empty)
           {
             msg.Append("Unnamed Right Field");
           }
-          else if (!IsCompareAsString && catagory != CATEGORY_IGNORED && dr[6].ToString() != dr[8].ToString())
+          else if (!IsCompareAsString && catagory != CATEGORY_IGNORED && dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString() != dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString())
           {
             msg.Append("Type Mismatch");
           }
@@ -1213,18 +1213,18 @@ namespace dbCompare
           {
             if (!IsCompareAsString
               && catagory != CATEGORY_IGNORED 
-              && (dr[6].ToString() == "Undefined" 
-                || dr[8].ToString() == "Undefined"))
+              && (dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString() == "Undefined" 
+                || dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString() == "Undefined"))
             {
               msg.Append("Undefined datatype. (Need to use 'compare as string' option)");
             }
-            else if (catagory == CATEGORY_KEY && dr[7].ToString().Trim() != string.Empty)
+            else if (catagory == CATEGORY_KEY && dr[clsDataCompareSetColumns.COL_TOLERANCE].ToString().Trim() != string.Empty)
             {
               msg.Append("Tolerance testing is not available for key columns");
             }
             else if (IsCompareAsString
                 && catagory == CATEGORY_DATA
-                && dr[7].ToString().Trim() != string.Empty
+                && dr[clsDataCompareSetColumns.COL_TOLERANCE].ToString().Trim() != string.Empty
               )
             {
               msg.Append("Tolerance testing is not available when 'compare as string' option is selected");
@@ -1233,7 +1233,7 @@ namespace dbCompare
 
           // Name checks ignore case, so "ID" and "id" count as duplicates. Empty names are
           // reported above and skipped here.
-          string name = dr[5].ToString().ToLower();
+          string name = dr[clsDataCompareSetColumns.COL_LEFT_NAME].ToString().ToLower();
           if (name.Length > 0)
           {
             if (leftList.Contains(name))
@@ -1246,7 +1246,7 @@ namespace dbCompare
             }
           }
 
-          name = dr[9].ToString().ToLower();
+          name = dr[clsDataCompareSetColumns.COL_RIGHT_NAME].ToString().ToLower();
           if (name.Length > 0)
           {
             if (rightList.Contains(name))
@@ -1261,7 +1261,7 @@ namespace dbCompare
 
           // Column 10 holds the row's error text. Trimming removes the leading newline when only a
           // duplicate message was added.
-          dr[10] = msg.ToString().Trim(new char[] { '\r', '\n' });
+          dr[clsDataCompareSetColumns.COL_ERROR] = msg.ToString().Trim(new char[] { '\r', '\n' });
           if (msg.Length > 0)
           {
             this._isValidColumns = false;
@@ -1368,27 +1368,27 @@ namespace dbCompare
         colCount++;
         // Only selected columns are listed. The first listed column is preceded by a space and
         // every later one by a comma.
-        if ((bool)dr[0])
+        if ((bool)dr[clsDataCompareSetColumns.COL_SELECTED])
         {
           sbLeft.Append(string.Format(
             "\n  {0}{1} -- {2}  {3}{4}{5}"
             , pad
-            , string.Format("[lf_{0}]", dr[5]).PadRight(this._maxWidthColumnName + 7)
+            , string.Format("[lf_{0}]", dr[clsDataCompareSetColumns.COL_LEFT_NAME]).PadRight(this._maxWidthColumnName + 7)
             , colCount.ToString(this._maxWidthColumnNumberFormat)
-            , dr[2].ToString().PadRight(this._maxWidthColumnType + 2)
-            , dr[6].ToString().PadRight(this._maxWidthColumnDataType + 2)
-            , dr[15].ToString().PadRight(this._maxWidthColumnAffinity + 2)));
+            , dr[clsDataCompareSetColumns.COL_TYPE].ToString().PadRight(this._maxWidthColumnType + 2)
+            , dr[clsDataCompareSetColumns.COL_LEFT_TYPE].ToString().PadRight(this._maxWidthColumnDataType + 2)
+            , dr[clsDataCompareSetColumns.COL_LEFT_AFFINITY].ToString().PadRight(this._maxWidthColumnAffinity + 2)));
 
           pad = ',';
 
           sbRight.Append(string.Format(
             "\n  {0}{1} -- {2}  {3}{4}{5}"
             , pad
-            , string.Format("[rt_{0}]", dr[9]).PadRight(this._maxWidthColumnName + 7)
+            , string.Format("[rt_{0}]", dr[clsDataCompareSetColumns.COL_RIGHT_NAME]).PadRight(this._maxWidthColumnName + 7)
             , colCount.ToString(this._maxWidthColumnNumberFormat)
-            , dr[2].ToString().PadRight(this._maxWidthColumnType + 2)
-            , dr[8].ToString().PadRight(this._maxWidthColumnDataType + 2)
-            , dr[16].ToString().PadRight(this._maxWidthColumnAffinity + 2)));
+            , dr[clsDataCompareSetColumns.COL_TYPE].ToString().PadRight(this._maxWidthColumnType + 2)
+            , dr[clsDataCompareSetColumns.COL_RIGHT_TYPE].ToString().PadRight(this._maxWidthColumnDataType + 2)
+            , dr[clsDataCompareSetColumns.COL_RIGHT_AFFINITY].ToString().PadRight(this._maxWidthColumnAffinity + 2)));
         }
       }
 

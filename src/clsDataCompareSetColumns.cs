@@ -98,9 +98,8 @@ namespace dbCompare
             // Add data to column dataset
             for (int i = 0; i < leftCount; i++)
             {
-                // The plain indexes 5, 6 and 7 are COL_LEFT_NAME, COL_LEFT_TYPE and COL_TOLERANCE.
-                this.ColumnTable.Rows[i][5] = this.Columns[i].ColumnNameLeft;
-                this.ColumnTable.Rows[i][6] = this.Columns[i].DataTypeLeft;
+                this.ColumnTable.Rows[i][COL_LEFT_NAME] = this.Columns[i].ColumnNameLeft;
+                this.ColumnTable.Rows[i][COL_LEFT_TYPE] = this.Columns[i].DataTypeLeft;
                 this.ColumnTable.Rows[i][COL_LEFT_AFFINITY] = this.Columns[i].AffinityLeft;
 
                 if (this.Columns[i].IsToleranceDefined == true)
@@ -111,22 +110,22 @@ namespace dbCompare
                     switch (this.Columns[i].DataTypeLeft)
                     {
                         case DataCompareSetColumnTypeEnum.Single:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceSingle;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceSingle;
                             break;
                         case DataCompareSetColumnTypeEnum.Double:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceDouble;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceDouble;
                             break;
                         case DataCompareSetColumnTypeEnum.Decimal:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceDecimal;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceDecimal;
                             break;
                         case DataCompareSetColumnTypeEnum.Int16:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceInt16;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceInt16;
                             break;
                         case DataCompareSetColumnTypeEnum.Int32:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceInt32;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceInt32;
                             break;
                         case DataCompareSetColumnTypeEnum.Int64:
-                            this.ColumnTable.Rows[i][7] = this.Columns[i].ToleranceInt64;
+                            this.ColumnTable.Rows[i][COL_TOLERANCE] = this.Columns[i].ToleranceInt64;
                             break;
                     }
                 }
@@ -134,9 +133,8 @@ namespace dbCompare
 
             for (int i = 0; i < rightCount; i++)
             {
-                // The plain indexes 9 and 8 are COL_RIGHT_NAME and COL_RIGHT_TYPE.
-                this.ColumnTable.Rows[i][9] = this.Columns[i].ColumnNameRight;
-                this.ColumnTable.Rows[i][8] = this.Columns[i].DataTypeRight;
+                this.ColumnTable.Rows[i][COL_RIGHT_NAME] = this.Columns[i].ColumnNameRight;
+                this.ColumnTable.Rows[i][COL_RIGHT_TYPE] = this.Columns[i].DataTypeRight;
                 this.ColumnTable.Rows[i][COL_RIGHT_AFFINITY] = this.Columns[i].AffinityRight;
             }
         }

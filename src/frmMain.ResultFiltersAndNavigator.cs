@@ -111,13 +111,13 @@ namespace dbCompare
             {
                 // Column 2 marks the role of each column; only key and difference columns stay
                 // visible, and all others are hidden.
-                if (drX[2].ToString() == "{key}" || drX[2].ToString() == "{difference}")
+                if (drX[clsDataCompareSetColumns.COL_TYPE].ToString() == "{key}" || drX[clsDataCompareSetColumns.COL_TYPE].ToString() == "{difference}")
                 {
-                    drX[0] = true;
+                    drX[clsDataCompareSetColumns.COL_SELECTED] = true;
                 }
                 else
                 {
-                    drX[0] = false;
+                    drX[clsDataCompareSetColumns.COL_SELECTED] = false;
                 }
             }
 
@@ -197,9 +197,9 @@ namespace dbCompare
                     // Column 5 of the column table holds the left-side data column name and column
                     // 3 its position. The focus index is one more than that position, which allows
                     // for the leading column in the result grid.
-                    if (drColumn[5].ToString() == sColumnNameDataLeft)
+                    if (drColumn[clsDataCompareSetColumns.COL_LEFT_NAME].ToString() == sColumnNameDataLeft)
                     {
-                        iRowFocusIndex = int.Parse(drColumn[3].ToString());
+                        iRowFocusIndex = int.Parse(drColumn[clsDataCompareSetColumns.COL_NUMBER].ToString());
                     }
                 }
 
@@ -217,19 +217,19 @@ namespace dbCompare
                     // the focus index counts them, so the chosen column's place in the reduced
                     // grid can be worked out. For example, 2 keys plus the chosen column give 3,
                     // and the extra step below makes it 4.
-                    if (drColumn[2].ToString() == "{key}")
+                    if (drColumn[clsDataCompareSetColumns.COL_TYPE].ToString() == "{key}")
                     {
-                        drColumn[0] = true;
+                        drColumn[clsDataCompareSetColumns.COL_SELECTED] = true;
                         iRowFocusIndex++;
                     }
-                    else if (drColumn[5].ToString() == sColumnNameDataLeft)
+                    else if (drColumn[clsDataCompareSetColumns.COL_LEFT_NAME].ToString() == sColumnNameDataLeft)
                     {
-                        drColumn[0] = true;
+                        drColumn[clsDataCompareSetColumns.COL_SELECTED] = true;
                         iRowFocusIndex++;
                     }
                     else
                     {
-                        drColumn[0] = false;
+                        drColumn[clsDataCompareSetColumns.COL_SELECTED] = false;
                     }
                 }
 
@@ -305,9 +305,9 @@ namespace dbCompare
                 // Left-grid headers are matched against column 5 of the column table, while the
                 // right grid's handler uses column 9, so each grid hides columns by its own side's
                 // names.
-                if (arHeaders.Contains(drColumn[5].ToString()))
+                if (arHeaders.Contains(drColumn[clsDataCompareSetColumns.COL_LEFT_NAME].ToString()))
                 {
-                    drColumn[0] = false;
+                    drColumn[clsDataCompareSetColumns.COL_SELECTED] = false;
                 }
             }
 
@@ -315,7 +315,7 @@ namespace dbCompare
 
             foreach (DataRow drColumn in usrSelectedResult.Columns.ColumnTable.Rows)
             {
-                if ((bool)drColumn[0])
+                if ((bool)drColumn[clsDataCompareSetColumns.COL_SELECTED])
                 {
                     bColumnsAreDisplayed = true;
                     break;
@@ -327,7 +327,7 @@ namespace dbCompare
             if (!bColumnsAreDisplayed)
             {
                 AppMain.AppMessageBoxInfo(string.Format("At least one column must be selected for display.\n\nFirst column [{0}] will be selected for display.", usrSelectedResult.Columns.ColumnTable.Rows[0][5]));
-                usrSelectedResult.Columns.ColumnTable.Rows[0][0] = true;
+                usrSelectedResult.Columns.ColumnTable.Rows[0][clsDataCompareSetColumns.COL_SELECTED] = true;
             }
 
             usrSelectedResult.DisplayFilterType = ResultDisplayFilterEnum.ColumnSelect;
@@ -368,9 +368,9 @@ namespace dbCompare
             {
                 // Column 9 holds the right-side column name, matching the headers shown in the
                 // right grid.
-                if (arHeaders.Contains(drColumn[9].ToString()))
+                if (arHeaders.Contains(drColumn[clsDataCompareSetColumns.COL_RIGHT_NAME].ToString()))
                 {
-                    drColumn[0] = false;
+                    drColumn[clsDataCompareSetColumns.COL_SELECTED] = false;
                 }
             }
 
@@ -378,7 +378,7 @@ namespace dbCompare
 
             foreach (DataRow drColumn in usrSelectedResult.Columns.ColumnTable.Rows)
             {
-                if ((bool)drColumn[0])
+                if ((bool)drColumn[clsDataCompareSetColumns.COL_SELECTED])
                 {
                     bColumnsAreDisplayed = true;
                     break;
@@ -388,7 +388,7 @@ namespace dbCompare
             if (!bColumnsAreDisplayed)
             {
                 AppMain.AppMessageBoxInfo(string.Format("At least one column must be selected for display.\n\nFirst column [{0}] will be selected for display.", usrSelectedResult.Columns.ColumnTable.Rows[0][9]));
-                usrSelectedResult.Columns.ColumnTable.Rows[0][0] = true;
+                usrSelectedResult.Columns.ColumnTable.Rows[0][clsDataCompareSetColumns.COL_SELECTED] = true;
             }
 
             usrSelectedResult.DisplayFilterType = ResultDisplayFilterEnum.ColumnSelect;
