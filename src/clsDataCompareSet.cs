@@ -408,9 +408,8 @@ namespace dbCompare
       {
         foreach (DataRow r in this.Columns.ColumnTable.Rows)
         {
-          // Column 0 of the column table is the selection flag. ColumnTableLoadFromXML always sets
-          // it to true.
-          if ((bool)r[0])
+          // ColumnTableLoadFromXML always sets the selection flag to true.
+          if ((bool)r[clsDataCompareSetColumns.COL_SELECTED])
           {
             return true;
           }
@@ -982,7 +981,7 @@ namespace dbCompare
       this._runSummaryTableXML = dr["run_summary"].ToString();
       this.RunComments = dr["run_comments"].ToString();
 
-      // The stored codes are the RESULT_* constants. A null or unknown code reads as NotSet.
+      // A null or unknown code reads as NotSet.
       if (dr["run_pass_fail"] == DBNull.Value)
       {
         this.RunPassFail = ResultRunPassFailEnum.NotSet;
@@ -991,16 +990,16 @@ namespace dbCompare
       {
         switch (int.Parse(dr["run_pass_fail"].ToString()))
         {
-          case 0:
+          case RESULT_FAIL:
             this.RunPassFail = ResultRunPassFailEnum.Fail;
             break;
-          case 1:
+          case RESULT_PASS:
             this.RunPassFail = ResultRunPassFailEnum.Pass;
             break;
-          case 2:
+          case RESULT_PROVISIONAL_PASS:
             this.RunPassFail = ResultRunPassFailEnum.Provisional;
             break;
-          case 3:
+          case RESULT_REVIEW:
             this.RunPassFail = ResultRunPassFailEnum.Review;
             break;
           default:
