@@ -109,10 +109,10 @@ namespace dbCompare
                 this.StatementsClear();               
                 // The connection is closed again before GetDataTableSchemaOnly runs, because that
                 // method calls Open itself and expects the connection to be closed.
-                this.Open2();
+                this.Open();
 
                 DataTable dtLeftTables = GetDataTable("select name from sqlite_master where type = 'table' and name like '%left_orphan_tb'");
-                this.Close2();
+                this.Close();
                 foreach (DataRow rowLeftTable in dtLeftTables.Rows)
                 {
                     string tableNameLeft  = rowLeftTable["name"].ToString();
@@ -137,10 +137,10 @@ namespace dbCompare
                     this.StatementsAdd(sb.ToString());                    
                 }
 
-                this.Open2();
+                this.Open();
 
                 DataTable dtRightTables = GetDataTable("select name from sqlite_master where type = 'table' and name like '%right_orphan_tb'");
-                this.Close2();
+                this.Close();
                 foreach (DataRow rowRightTable in dtRightTables.Rows)
                 {
                     string tableNameRight = rowRightTable["name"].ToString();
@@ -342,22 +342,22 @@ namespace dbCompare
         }
 
          
-        public System.Data.IDbConnection GetNewConnection2()
+        public System.Data.IDbConnection GetNewConnection()
         {
             return new SQLiteConnection(string.Format(@"Data Source=""{0}""", this._fileName));
         }
 
-        public System.Data.IDbConnection Connection2
+        public System.Data.IDbConnection Connection
         {
             get { return _con; }
         }
 
-        public void Open2()
+        public void Open()
         {
             if (_con.State == System.Data.ConnectionState.Closed) { _con.Open(); }
         }
 
-        public void Close2()
+        public void Close()
         {
             if (_con.State == System.Data.ConnectionState.Open) { _con.Close(); }
         }

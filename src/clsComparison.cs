@@ -376,18 +376,18 @@ namespace dbCompare
 
             bool blnClRunNew;
             bool blnClRunOpen;
-            IDbConnection cnCaptureComparison2;
+            IDbConnection cnCaptureComparison;
             IDbTransaction capture_db_transaction;
             blnClRunNew = false;
             blnClRunOpen = false;
-            cnCaptureComparison2 = _db.GetNewConnection2();
+            cnCaptureComparison = _db.GetNewConnection();
             capture_db_transaction = null;
-            cnCaptureComparison2.Open();
+            cnCaptureComparison.Open();
             blnClRunOpen = true;
-            _set.exeCmdUnified.Connection = cnCaptureComparison2;
+            _set.exeCmdUnified.Connection = cnCaptureComparison;
             // All captured rows are written in one transaction on a separate connection, committed
             // in the finally block even after an error or cancel.
-            capture_db_transaction = cnCaptureComparison2.BeginTransaction();
+            capture_db_transaction = cnCaptureComparison.BeginTransaction();
             blnClRunNew = true;
 
             bool leftRead = false;
@@ -1114,7 +1114,7 @@ namespace dbCompare
                 blnClRunNew = false;
                 if (blnClRunOpen)
                 {
-                    cnCaptureComparison2.Close();
+                    cnCaptureComparison.Close();
                 }
                 blnClRunOpen = false;
                 // The readers are closed and the source connections too, also on cancel.

@@ -1307,7 +1307,7 @@ namespace dbCompare
       System.Text.StringBuilder sbCreate = new System.Text.StringBuilder();
       System.Text.StringBuilder sbInsert = new System.Text.StringBuilder();
 
-      this.exeCmdUnified = AppMain.CurrentComparisonFile.Connection2.CreateCommand();
+      this.exeCmdUnified = AppMain.CurrentComparisonFile.Connection.CreateCommand();
       // There are two fixed parameters (_row and _type), then one per column for each side. For
       // example, 5 columns need 12 parameters.
       this.exeParamsUnified = new IDataParameter[2 * countColumns + 2];
