@@ -589,14 +589,14 @@ namespace dbCompare
                 int iRowIndex = uniqueRowIndexes[0];
                 // Column 5 of the manage grid holds the key into _sets, and column 8 holds text
                 // written under the header of each compare file.
-                clsDataCompareSet setX = _sets[_dgvManage[5, iRowIndex].Value.ToString()];
+                clsDataCompareSet setX = _sets[_dgvManage[_COL_MANAGE_SET_ID, iRowIndex].Value.ToString()];
                 using (StreamWriter objSR = new StreamWriter(sFileNameCompareLeft, false))
                 {
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- " + setX.Name + " " + setX.RunTs);
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine();
-                    objSR.WriteLine(_dgvManage[8, iRowIndex].Value.ToString());
+                    objSR.WriteLine(_dgvManage[_COL_MANAGE_VERSION, iRowIndex].Value.ToString());
                     objSR.WriteLine();
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- LEFT CONNECTION");
@@ -620,7 +620,7 @@ namespace dbCompare
                     objSR.WriteLine("-- " + setX.Name + " " + setX.RunTs);
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine();
-                    objSR.WriteLine(_dgvManage[8, iRowIndex].Value.ToString());
+                    objSR.WriteLine(_dgvManage[_COL_MANAGE_VERSION, iRowIndex].Value.ToString());
                     objSR.WriteLine();
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- RIGHT CONNECTION");
@@ -648,12 +648,12 @@ namespace dbCompare
 
                 using (StreamWriter objSR = new StreamWriter(sFileNameCompareLeft, false))
                 {
-                    clsDataCompareSet setX = _sets[_dgvManage[5, iLow].Value.ToString()];
+                    clsDataCompareSet setX = _sets[_dgvManage[_COL_MANAGE_SET_ID, iLow].Value.ToString()];
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- " + setX.Name + " " + setX.RunTs);
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine();
-                    objSR.WriteLine(_dgvManage[8, iLow].Value.ToString());
+                    objSR.WriteLine(_dgvManage[_COL_MANAGE_VERSION, iLow].Value.ToString());
                     objSR.WriteLine();
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- LEFT CONNECTION");
@@ -684,12 +684,12 @@ namespace dbCompare
                 }
                 using (StreamWriter objSR = new StreamWriter(sFileNameCompareRight, false))
                 {
-                    clsDataCompareSet setX = _sets[_dgvManage[5, iHigh].Value.ToString()];
+                    clsDataCompareSet setX = _sets[_dgvManage[_COL_MANAGE_SET_ID, iHigh].Value.ToString()];
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- " + setX.Name + " " + setX.RunTs);
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine();
-                    objSR.WriteLine(_dgvManage[8, iHigh].Value.ToString());
+                    objSR.WriteLine(_dgvManage[_COL_MANAGE_VERSION, iHigh].Value.ToString());
                     objSR.WriteLine();
                     objSR.WriteLine(sCommentDeliniator);
                     objSR.WriteLine("-- LEFT CONNECTION");

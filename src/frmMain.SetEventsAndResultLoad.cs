@@ -140,7 +140,7 @@ namespace dbCompare {
 				_dgvManage.Rows[i].Visible = _isExpand;
 			}
 
-			// Column 3 stores the set's image index as text; a non-numeric value makes Parse
+			// The image index column stores the set's image index as text; a non-numeric value makes Parse
 			// throw.
 			Int32 _imageIndex = Int32.Parse(_dgvManage[_COL_MANAGE_RESULT_IMAGE_INDEX, _indexSelectedSet].Value.ToString());
 
@@ -180,7 +180,7 @@ namespace dbCompare {
 			if(_dgvManage.CurrentCell == null)
 				return;
 
-			// Rename is reachable only from the name column, 7, and never for run sets.
+			// Rename is reachable only from the name column and never for run sets.
 			if(_dgvManage.CurrentCell.ColumnIndex != _COL_MANAGE_NAME)
 				return;
 
