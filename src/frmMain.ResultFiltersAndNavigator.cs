@@ -172,8 +172,8 @@ namespace dbCompare
                 return;
             }
 
-            DataTable dtLeft = (DataTable)_dgvCompareDetailLeft.DataSource;
-            DataTable dtRight = (DataTable)_dgvCompareDetailRight.DataSource;
+            DataTable dtLeft = _dgvCompareDetailLeft.DataSource;
+            DataTable dtRight = _dgvCompareDetailRight.DataSource;
 
             string sColumnNameDataLeft = dtLeft.Columns[_dgvCompareDetailLeft.CurrentCell.ColumnIndex].ColumnName;
             string sColumnNameDataRight = dtRight.Columns[_dgvCompareDetailRight.CurrentCell.ColumnIndex].ColumnName;

@@ -66,7 +66,7 @@ namespace dbCompare
 
             // The grid is detached before the table is replaced so it never shows a half-filled
             // table while rows are being added.
-            _dgvCompareDetailBottom.DataSource = (DataTable)null;
+            _dgvCompareDetailBottom.DataSource = null;
             if (!this._isResultsBottomSideBySide)
             {
                 // Stacked layout: Clone copies only the column schema, so the result holds exactly
